@@ -1,0 +1,33 @@
+namespace SyteVia.Services
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Windows;
+
+    using SyteVia.Models;
+    using SyteVia.ViewModels;
+
+    /// <summary>
+    /// Opens each file with the configured application.
+    /// </summary>
+    public class FileToApplicationOperation : FileOperation
+    {
+        public String ApplicationName { set; get; }
+
+        public override bool Operate(ref List<string> fileList)
+        {
+            foreach (string file in fileList)
+            {
+                System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo();
+                info.FileName = this.ApplicationName;
+                info.Arguments = "\"" + file + "\"";
+
+                System.Diagnostics.Process process = new System.Diagnostics.Process();
+                process.StartInfo = info;
+                process.Start();
+            }
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Windows;
+using System.Windows.Printing;
+using System.Windows.Controls;
+using System.Windows.Interop;
+using System.Printing.Interop;
+using System.Collections.Generic;
+using System.Printing;
+using SyteVia.ViewModels;
+using SyteVia.Models;
+using SyteVia.CustomControls;
+using System.Windows.Controls.Primitives;
+using SyteVia.Controls.ManualRect;
+using System.Windows.Threading;
+using SyteVia.WinformDll;
+using SyteVia.Views;
+using System.Windows.Forms;
+
+namespace SyteVia.Services
+{
+    public class PDFHelper
+    {
+        public static string CreatePDF(List<string> list)
+        {
+            for (int i = 0; i < list.Count; i++)
+            { 
+                CamSDK.AddFileToPDFList(list[i]);
+            }
+
+            string fileName = FileNameHelper.GetFileName();
+
+            CamSDK.ConvertToPDF(fileName, VirtualScan.CompressionFilter);
+
+            CamSDK.ClearConvert(1);
+            return fileName;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Windows;
+using System.Windows.Controls;
+using SyteVia.Services;
+using SyteVia.ViewModels;
+namespace SyteVia.Views
+{
+    /// <summary>
+    /// BrightnessWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class BrightnessWindow : Window
+    {
+        public BrightnessWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void BrightnessDragcompleted(object sender, RoutedEventArgs e)
+        {
+            MainViewModel mainViewModel = this.DataContext as MainViewModel;
+            UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(mainViewModel, ref MainViewModel.currentRectParameter, false);
+            mainViewModel.UpdateCurrentPreview();
+        }
+
+        private void ContrastDragCompleted(object sender, RoutedEventArgs e)
+        {
+            MainViewModel mainViewModel = this.DataContext as MainViewModel;
+            UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(mainViewModel, ref MainViewModel.currentRectParameter, false);
+            mainViewModel.UpdateCurrentPreview();
+        }
+
+        private void ShadowDragCompleted(object sender, RoutedEventArgs e)
+        {
+            MainViewModel mainViewModel = this.DataContext as MainViewModel;
+            UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(mainViewModel, ref MainViewModel.currentRectParameter, false);
+            mainViewModel.UpdateCurrentPreview();
+        }
+
+        private void HighlightDragCompleted(object sender, RoutedEventArgs e)
+        {
+            MainViewModel mainViewModel = this.DataContext as MainViewModel;
+            UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(mainViewModel, ref MainViewModel.currentRectParameter, false);
+            mainViewModel.UpdateCurrentPreview();
+        }
+    }
+}

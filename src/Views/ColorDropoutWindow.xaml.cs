@@ -1,0 +1,29 @@
+using System.Windows;
+using System.Windows.Controls;
+using SyteVia.ViewModels;
+using SyteVia.Services;
+
+namespace SyteVia.Views
+{
+    public partial class ColorDropoutWindow : Window
+    {
+        public ColorDropoutWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void FilterThresholdDragCompleted(object sender, RoutedEventArgs e)
+        {
+            MainViewModel viewModel = this.DataContext as MainViewModel;
+            UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(viewModel, ref MainViewModel.currentRectParameter, false);
+            viewModel.UpdateCurrentPreview();
+        }
+
+        private void selectColorComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+        	MainViewModel viewModel = this.DataContext as MainViewModel;
+            UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(viewModel, ref MainViewModel.currentRectParameter, false);
+            viewModel.UpdateCurrentPreview();
+        }
+    }
+}

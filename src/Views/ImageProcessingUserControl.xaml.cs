@@ -1,0 +1,7 @@
+namespace SyteVia.Views {
+    public partial class ImageProcessingUserControl : System.Windows.Controls.UserControl {
+        public ImageProcessingUserControl() {
+            InitializeComponent();
+        }
+    }
+}

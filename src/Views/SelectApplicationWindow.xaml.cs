@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using MsgLib;
+using WIA;
+using System.Windows.Threading;
+using System.Windows.Controls.Primitives;
+
+namespace SyteVia.Views
+{
+    /// <summary>
+    /// Interaction logic for SelectApplicationWindow.xaml
+    /// </summary>
+    public partial class SelectApplicationWindow : Window
+    {
+
+        public SelectApplicationWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
