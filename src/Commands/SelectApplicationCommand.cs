@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Input;
-using SyteVia.Extensions;
 using SyteVia.Models;
 using SyteVia.Services;
 using SyteVia.ViewModels;

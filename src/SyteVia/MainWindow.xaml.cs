@@ -4,8 +4,6 @@ using System.Collections.Concurrent;
 using System.Runtime;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
-using MToolkit.Controls;
-using MToolkit.Controls.EmailClient;
 using System.Windows.Shell;
 using System.Timers;
 using System.Windows.Interop;

@@ -12,8 +12,6 @@ using Microsoft.Win32;
 using System.Xml;
 using System.Collections.ObjectModel;
 using System.Drawing.Imaging;
-using System.Windows.Interactivity;
-using MToolkit.Controls.EmailManager;
 
 
 namespace SyteVia.Services

@@ -1505,36 +1505,36 @@ namespace SyteVia.ViewModels
 
         public void UpdateAllPreview()
         {
-            if (this.imagePreviewViewModel.BitmapeImageSource.IsNull()) return;
+            if (imagePreviewViewModel.BitmapeImageSource.IsNull()) return;
             if (PreviewType == 0)
             {
-                ImageProcessHelper.ReleaseImage(this.imagePreviewViewModel.PtrSrc);
-                ImageProcessHelper.ReleaseImage(this.imagePreviewViewModel.PtrGray);
-                ImageProcessHelper.ReleaseImage(this.imagePreviewViewModel.PtrBW);
-                this.imagePreviewViewModel.PtrSrc = ImageProcessHelper.PreviewProcess(this.imagePreviewViewModel.PtrSrcBefore, currentRectParameter);
+                ImageProcessHelper.ReleaseImage(imagePreviewViewModel.PtrSrc);
+                ImageProcessHelper.ReleaseImage(imagePreviewViewModel.PtrGray);
+                ImageProcessHelper.ReleaseImage(imagePreviewViewModel.PtrBW);
+                imagePreviewViewModel.PtrSrc = ImageProcessHelper.PreviewProcess(imagePreviewViewModel.PtrSrcBefore, currentRectParameter);
                 
                 //添加副本
-                this.imagePreviewViewModel.PtrGray = ImageProcessHelper.GrayStyle(this.imagePreviewViewModel.PtrSrc);
-                this.imagePreviewViewModel.PtrBW = ImageProcessHelper.AdaptiveThreshold(this.imagePreviewViewModel.PtrSrc);
+                imagePreviewViewModel.PtrGray = ImageProcessHelper.GrayStyle(imagePreviewViewModel.PtrSrc);
+                imagePreviewViewModel.PtrBW = ImageProcessHelper.AdaptiveThreshold(imagePreviewViewModel.PtrSrc);
 
-                this.imagePreviewViewModel.BitmapeImageSource = this.imagePreviewViewModel.GetPreviewImageSource();
+                imagePreviewViewModel.BitmapeImageSource = imagePreviewViewModel.GetPreviewImageSource();
                
-				for (int i = 0; i < this.imagePreviewViewModel.ManualRectList.Count; i++)
+				for (int i = 0; i < imagePreviewViewModel.ManualRectList.Count; i++)
                 {
-                    ManualRect manualRect = this.imagePreviewViewModel.ManualRectList[i];
-                    Image image = this.imagePreviewViewModel.ImageRectList[i];
+                    ManualRect manualRect = imagePreviewViewModel.ManualRectList[i];
+                    Image image = imagePreviewViewModel.ImageRectList[i];
 
-                    RectParameterModel model = this.imagePreviewViewModel.RectParameterList[i];
+                    RectParameterModel model = imagePreviewViewModel.RectParameterList[i];
 
                     if (manualRect.Name == image.Name && manualRect.Name == model.Name)
                     {
-                        this.imagePreviewViewModel.UpdateManualRectPreview(manualRect, image, model);
+                        imagePreviewViewModel.UpdateManualRectPreview(manualRect, image, model);
                     }       
                 }                
             }
             else
             {
-                this.thumbnailPreviewViewModel.UpdateCurrentItemPreview();
+                thumbnailPreviewViewModel.UpdateCurrentItemPreview();
             }
         }
 
@@ -1579,14 +1579,14 @@ namespace SyteVia.ViewModels
             unitModelList[1].DisplayName = Model.In;
 
            
-            int unitModelSelected = this.scanSettingsViewModel.CurrentUnitModelSelected;
+            int unitModelSelected = scanSettingsViewModel.CurrentUnitModelSelected;
             if (unitModelSelected < 0)
             {
                 unitModelSelected = 0;
             }
-            this.scanSettingsViewModel.UnitModelList = null;
-            this.scanSettingsViewModel.UnitModelList = unitModelList;
-            this.scanSettingsViewModel.CurrentUnitModelSelected = unitModelSelected;
+            scanSettingsViewModel.UnitModelList = null;
+            scanSettingsViewModel.UnitModelList = unitModelList;
+            scanSettingsViewModel.CurrentUnitModelSelected = unitModelSelected;
           
 
             //根据当前单位集合内容，重新设置纸张单位集合内容
@@ -1597,7 +1597,7 @@ namespace SyteVia.ViewModels
                 currentPaperSizeIndex = 0;
             }
 
-            var unitModel = this.scanSettingsViewModel.UnitModelList[this.scanSettingsViewModel.CurrentUnitModelSelected];
+            var unitModel = scanSettingsViewModel.UnitModelList[scanSettingsViewModel.CurrentUnitModelSelected];
             //重新设置纸张单位集合内容
             for (int i = 0; i < paperSizeModelList.Count; i++)
             {
@@ -1611,8 +1611,8 @@ namespace SyteVia.ViewModels
 
             this.UpateOutputInfo();
            
-            this.customSizeSettingViewModel.AddWidth = unitModel.GetLenghtDisplayString(customSizeSettingViewModel.ActualAddWidth);
-            this.customSizeSettingViewModel.AddHeight = unitModel.GetLenghtDisplayString(customSizeSettingViewModel.ActualAddHeight);
+            customSizeSettingViewModel.AddWidth = unitModel.GetLenghtDisplayString(customSizeSettingViewModel.ActualAddWidth);
+            customSizeSettingViewModel.AddHeight = unitModel.GetLenghtDisplayString(customSizeSettingViewModel.ActualAddHeight);
 
         }
 
@@ -1742,8 +1742,8 @@ namespace SyteVia.ViewModels
             double singleHeight = 0;
             if (imagePreviewViewModel.BitmapeImageSource.IsNull())
             {
-                int currentPaperSizeCompoboxSelectedIndex = mainViewModel.scanSettingsViewModel.ScanSettingScanSizeComboBoxSelected;
-                PaperSizeModel currentPaperSize = mainViewModel.scanSettingsViewModel.ScanSettingScanSizeComboBoxList[currentPaperSizeCompoboxSelectedIndex];
+                int currentPaperSizeCompoboxSelectedIndex = scanSettingsViewModel.ScanSettingScanSizeComboBoxSelected;
+                PaperSizeModel currentPaperSize = scanSettingsViewModel.ScanSettingScanSizeComboBoxList[currentPaperSizeCompoboxSelectedIndex];
                 if (currentPaperSizeCompoboxSelectedIndex == 0)
                 {
                     currentPaperSize = new PaperSizeModel("");
@@ -1758,8 +1758,8 @@ namespace SyteVia.ViewModels
 
                 if (PreviewType == 0)
                 {
-                    singleWidth = this.imagePreviewViewModel.CurrentManualRect.Width;
-                    singleHeight = this.imagePreviewViewModel.CurrentManualRect.Height;
+                    singleWidth = imagePreviewViewModel.CurrentManualRect.Width;
+                    singleHeight = imagePreviewViewModel.CurrentManualRect.Height;
                 }
                 else
                 {
@@ -1777,7 +1777,7 @@ namespace SyteVia.ViewModels
                 singleHeight = singleHeight / imageOriginHeight * maxHeight;
             }
 
-            double singleResolution = System.Convert.ToDouble(this.scanSettingsViewModel.ScanSettingScanResolutionTextBoxText);
+            double singleResolution = System.Convert.ToDouble(scanSettingsViewModel.ScanSettingScanResolutionTextBoxText);
             SharedRectParameterModel share = CurrentRectParameter.SharedRectParameterModel;
             double scanModel = share.ScanModel;
             if (scanModel == 3)
@@ -1785,16 +1785,16 @@ namespace SyteVia.ViewModels
                 scanModel = share.MultiColorShowType;
             }
 
-            UnitModel currentUnitModel = this.scanSettingsViewModel.UnitModelList[this.scanSettingsViewModel.CurrentUnitModelSelected];
+            UnitModel currentUnitModel = scanSettingsViewModel.UnitModelList[scanSettingsViewModel.CurrentUnitModelSelected];
             if (singleWidth == 0 && singleHeight == 0)
             {
-                this.scanSettingsViewModel.OutputWidth = "";
-                this.scanSettingsViewModel.OutputHeight = "";
+                scanSettingsViewModel.OutputWidth = "";
+                scanSettingsViewModel.OutputHeight = "";
             }
             else
             {
-                this.scanSettingsViewModel.OutputWidth = currentUnitModel.GetLenghtDisplayString(singleWidth);
-                this.scanSettingsViewModel.OutputHeight = currentUnitModel.GetLenghtDisplayString(singleHeight);
+                scanSettingsViewModel.OutputWidth = currentUnitModel.GetLenghtDisplayString(singleWidth);
+                scanSettingsViewModel.OutputHeight = currentUnitModel.GetLenghtDisplayString(singleHeight);
             }
             double colorTimes = 3;
             switch ((int)scanModel)
@@ -1839,13 +1839,13 @@ namespace SyteVia.ViewModels
 
             if (singleWidth == 0 && singleHeight == 0)
             {
-                this.scanSettingsViewModel.OutputMemorySize = this.ScanSettingsViewModel.ScanSettingsUnknow;
-                this.scanSettingsViewModel.ScanSettingsUnitsIsEnable = false;
+                scanSettingsViewModel.OutputMemorySize = this.ScanSettingsViewModel.ScanSettingsUnknow;
+                scanSettingsViewModel.ScanSettingsUnitsIsEnable = false;
             }
             else
             {
-                this.scanSettingsViewModel.OutputMemorySize = size.ToString("0.00") + unitString;
-                this.scanSettingsViewModel.ScanSettingsUnitsIsEnable = true;
+                scanSettingsViewModel.OutputMemorySize = size.ToString("0.00") + unitString;
+                scanSettingsViewModel.ScanSettingsUnitsIsEnable = true;
             }
         }
 
@@ -1857,11 +1857,11 @@ namespace SyteVia.ViewModels
             if (currentShowModel == 3) //如果是多色模式
             {
                 currentShowModel = share.MultiColorShowType;
-                this.scanSettingsViewModel.ScanSettingsFrontSideStackPanelIsEnabled = true;
+                scanSettingsViewModel.ScanSettingsFrontSideStackPanelIsEnabled = true;
             }
             else
             {
-                this.scanSettingsViewModel.ScanSettingsFrontSideStackPanelIsEnabled = false;
+                scanSettingsViewModel.ScanSettingsFrontSideStackPanelIsEnabled = false;
             }
         }
 
@@ -1869,10 +1869,10 @@ namespace SyteVia.ViewModels
 
         public void UpdatePreview()
         {
-            if (this.imagePreviewViewModel.Source.IsNotNull() && PreviewType == 0)
+            if (imagePreviewViewModel.Source.IsNotNull() && PreviewType == 0)
             {
-                SharedRectParameterModel shareModel = this.currentRectParameter.SharedRectParameterModel;
-                this.imagePreviewViewModel.UpdateImagePreviewScanModel(shareModel.ScanModel, shareModel.MultiColorShowType);
+                SharedRectParameterModel shareModel = currentRectParameter.SharedRectParameterModel;
+                imagePreviewViewModel.UpdateImagePreviewScanModel(shareModel.ScanModel, shareModel.MultiColorShowType);
             }
             else
             {
@@ -1884,11 +1884,11 @@ namespace SyteVia.ViewModels
         {
             if (PreviewType == 0)
             {
-                 this.imagePreviewViewModel.UpdateCurrentManualRectPreview();
+                 imagePreviewViewModel.UpdateCurrentManualRectPreview();
             }
             else
             {
-                this.thumbnailPreviewViewModel.UpdateCurrentItemPreview();
+                thumbnailPreviewViewModel.UpdateCurrentItemPreview();
             }
         }
 
@@ -1912,8 +1912,8 @@ namespace SyteVia.ViewModels
              List<tagIMAGEPARAMETERS> imageParamaterList = new List<tagIMAGEPARAMETERS>();
              if (this.ImagePreviewViewModel.BitmapeImageSource.IsNull())
              {
-                 int currentPaperSizeCompoboxSelectedIndex = this.scanSettingsViewModel.ScanSettingScanSizeComboBoxSelected;
-                 PaperSizeModel currentPaperSize = this.scanSettingsViewModel.ScanSettingScanSizeComboBoxList[currentPaperSizeCompoboxSelectedIndex];
+                 int currentPaperSizeCompoboxSelectedIndex = scanSettingsViewModel.ScanSettingScanSizeComboBoxSelected;
+                 PaperSizeModel currentPaperSize = scanSettingsViewModel.ScanSettingScanSizeComboBoxList[currentPaperSizeCompoboxSelectedIndex];
                  if (currentPaperSizeCompoboxSelectedIndex == 0)
                  {
                      currentPaperSize = new PaperSizeModel("", PaperSizeModel.MaxWidth, PaperSizeModel.MaxHeight);
@@ -1936,21 +1936,21 @@ namespace SyteVia.ViewModels
             {
                 if (PreviewType == 0)
                 {
-                    for (int index = this.imagePreviewViewModel.ManualRectList.Count, ii = 0; ii < index; ii++)
+                    for (int index = imagePreviewViewModel.ManualRectList.Count, ii = 0; ii < index; ii++)
                     {
                         double frameStartX = 0;
                         double frameStartY = 0;
                         double frameWidth = 0;
                         double frameHeight = 0;
-                        this.imagePreviewViewModel.GetFrameSize(ii, ref frameStartX, ref frameStartY, ref frameWidth, ref frameHeight);
+                        imagePreviewViewModel.GetFrameSize(ii, ref frameStartX, ref frameStartY, ref frameWidth, ref frameHeight);
                         tagPOINTPARAM pointParaPinRect = new tagPOINTPARAM(frameStartX, frameStartY, frameStartX + frameWidth, frameStartY + frameHeight);
-                        List<tagIMAGEPARAMETERS> singleImageParamaterList = ConvertToImageParameterList(this.imagePreviewViewModel.RectParameterList[ii], pointParaPinRect);
+                        List<tagIMAGEPARAMETERS> singleImageParamaterList = ConvertToImageParameterList(imagePreviewViewModel.RectParameterList[ii], pointParaPinRect);
                         for (int singleIndex = 0; singleIndex < singleImageParamaterList.Count; singleIndex++)
                         {
                             tagIMAGEPARAMETERS singleImageParameter = singleImageParamaterList[singleIndex];
                             if (singleImageParameter.nRotateAG != 4)
                             {
-                                GetRealRotateAG(ref singleImageParameter.nRotateAG, this.imagePreviewViewModel.RotateTransformAngle);
+                                GetRealRotateAG(ref singleImageParameter.nRotateAG, imagePreviewViewModel.RotateTransformAngle);
                             }
                             imageParamaterList.Add(singleImageParameter);
                         }
@@ -1968,7 +1968,7 @@ namespace SyteVia.ViewModels
                             System.Windows.Point rb = new System.Windows.Point(rect.Points[2].X, rect.Points[2].Y);
                             System.Windows.Point lb = new System.Windows.Point(rect.Points[3].X, rect.Points[3].Y);
 
-                            this.ThumbnailPreviewViewModel.GetFrameSize(i, ref lt, ref rt, ref rb, ref lb, this.imagePreviewViewModel.BitmapeImageSource.Width, this.imagePreviewViewModel.BitmapeImageSource.Height);
+                            this.ThumbnailPreviewViewModel.GetFrameSize(i, ref lt, ref rt, ref rb, ref lb, imagePreviewViewModel.BitmapeImageSource.Width, imagePreviewViewModel.BitmapeImageSource.Height);
 
                             tagPOINTPARAM pointParaPinRect = new tagPOINTPARAM(lt, rt, rb, lb);
                             List<tagIMAGEPARAMETERS> singleImageParamaterList = ConvertToImageParameterList(this.ThumbnailPreviewViewModel.ThumbailPreviewViewModelList[i].RectParameter, pointParaPinRect);

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using MsgLib;
-using WIA;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
 

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using MsgLib;
-using WIA;
 
 
 namespace SyteVia.Views

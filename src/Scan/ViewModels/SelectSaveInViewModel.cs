@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 
-using SyteVia.Properties;
 using SyteVia.Models;
 
 namespace SyteVia.ViewModels

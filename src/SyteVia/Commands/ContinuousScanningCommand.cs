@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using System.Windows.Printing;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Printing.Interop;

@@ -2,12 +2,8 @@ using System.Windows.Controls;
 using SyteVia.Models;
 using System.Windows;
 using SyteVia.ViewModels;
-using SyteVia.ParametersManager;
-using ParameterModel;
 using System.Windows.Interop;
 using System.Windows.Controls.Primitives;
-using SyteVia.Handler;
-using ManualRectParameterModel = ParameterModel.ManualRectParameterModel;
 using SyteVia.Services;
 
 namespace SyteVia.Controls.ManualRect

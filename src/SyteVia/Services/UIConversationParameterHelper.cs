@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Printing;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Printing.Interop;
@@ -7,11 +6,9 @@ using System.Runtime.InteropServices;
 using System.Printing;
 using SyteVia.ViewModels;
 using SyteVia.Models;
-using SyteVia.CustomControls;
 using System.Windows.Controls.Primitives;
 using SyteVia.Controls.ManualRect;
 using System.Windows.Threading;
-using SyteVia.WinformDll;
 using SyteVia.Views;
 using System.Windows.Forms;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VirtualScanLogHelper;
 using System.Collections.ObjectModel;
 using SyteVia.Models;
 using SyteVia.ViewModels;

@@ -1,5 +1,3 @@
-using SyteVia.Appcode;
-using SyteVia.Interfaces;
 using SyteVia.Models;
 using System.Collections.ObjectModel;
 using System.Windows.Media;

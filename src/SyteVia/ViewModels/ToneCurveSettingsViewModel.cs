@@ -1,7 +1,5 @@
 using System.Windows;
 using SyteVia.Commands;
-using SyteVia.ToneCurve.Views;
-using SyteVia.ToneCurve.Models;
 
 namespace SyteVia.ViewModels
 {

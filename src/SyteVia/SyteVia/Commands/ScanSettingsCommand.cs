@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using SyteVia.Infrastructure;
 using SyteVia.Models;
 using SyteVia.Services;
 using SyteVia.ViewModels;

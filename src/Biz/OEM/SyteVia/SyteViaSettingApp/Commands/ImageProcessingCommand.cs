@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using SyteVia.Errors;
 using SyteVia.Models;
 using SyteVia.ViewModels;
 using SyteVia.Views;
