@@ -47,6 +47,14 @@ namespace SyteVia.Services
         public IntPtr lpData;
     }
 
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct HMX_TWAINDS_MESSAGE
+    {
+        public int nCmd;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+        public string szParameter;
+    }
+
     #endregion
 
     #region ReScanSDK's surroundings
@@ -74,6 +82,20 @@ namespace SyteVia.Services
         public int Right;
         [MarshalAs(UnmanagedType.I4)]
         public int Bottom;
+    }
+
+    public struct MPoint
+    {
+        [MarshalAs(UnmanagedType.I4)]
+        public int X;
+        [MarshalAs(UnmanagedType.I4)]
+        public int Y;
+    }
+
+    public struct MRectR
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.Struct)]
+        public MPoint[] Points;
     }
 
     public struct MRectRArray

@@ -7,6 +7,34 @@ namespace SyteVia.ViewModels
 {
     public class ScanSettingsViewModel : BaseViewModel
     {
+        static ScanSettingsViewModel()
+        {
+            unitModelList.Add(new UnitModel("mm", "mm", 25.4, false));
+            unitModelList.Add(new UnitModel("in", "in", 1, false));
+
+            //[0] 整个扫描区域（自动），其余为不超过扫描区域的标准尺寸（英寸）
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("Auto", PaperSizeModel.MaxWidth, PaperSizeModel.MaxHeight));
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("A3", 11.69, 16.54));
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("A4", 8.27, 11.69));
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("A5", 5.83, 8.27));
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("A6", 4.13, 5.83));
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("B4 (JIS)", 10.12, 14.33));
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("B5 (JIS)", 7.17, 10.12));
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("Letter", 8.5, 11));
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("Legal", 8.5, 14));
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("4 x 6", 4, 6));
+            foreach (PaperSizeModel paperSize in scanSettingScanSizeComboBoxList)
+            {
+                paperSize.CurrentUnitModel = unitModelList[0];
+            }
+
+            //RectParameterModel.DPI 为此列表的序号，默认 1
+            foreach (string dpi in new string[] { "75", "100", "150", "200", "300", "400", "600", "1200" })
+            {
+                scanSettingScanResolutionListBoxList.Add(dpi);
+            }
+        }
+
         private static string scanSettingsUnknow;         
         public string ScanSettingsUnknow
         {
