@@ -72,6 +72,7 @@ namespace SyteVia.Controls.ManualRect
                 Canvas.SetLeft(designer, dLeft);
                 designer.Width = dWidth;
                 designer.Height = dHeight;
+                if (ThumbSizeChanged != null) ThumbSizeChanged(designer.Name, dLeft, dTop, dWidth, dHeight);
             }
 
             e.Handled = true;
