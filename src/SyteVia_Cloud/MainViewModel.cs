@@ -404,7 +404,7 @@ namespace SyteVia.ViewModels
 			set 
 			{ 
 				thumbnailPreviewViewModel = value;
-				OnPropertyChanged("ThumbnailPrviewViewModel");
+				OnPropertyChanged("ThumbnailPreviewViewModel");
 			}
 		}
 

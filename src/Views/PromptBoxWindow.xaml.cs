@@ -16,6 +16,16 @@ namespace SyteVia.Views
             InitializeComponent();
         }
 
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.PromptBoxCommand.WindowMoveCommand.Execute(this);
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            SyteVia.Commands.PromptBoxCommand.WindowLoadedCommand.Execute(this);
+        }
+
         #endregion
     }
 }

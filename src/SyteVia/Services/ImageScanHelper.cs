@@ -31,4 +31,28 @@ namespace SyteVia.Services
             return fileName;
         }
     }
+
+    public class TIFHelper
+    {
+        public static string CreateTIF(List<string> list)
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                CamSDK.AddFileToTIFList(list[i]);
+            }
+
+            string fileName = FileNameHelper.GetFileName();
+
+            switch (VirtualScan.CompressionOption)
+            {
+                case 0: CamSDK.SetTifCodeOption(0, 75); break;
+                case 1: CamSDK.SetTifCodeOption(2, 75); break;
+                case 2: CamSDK.SetTifCodeOption(1, VirtualScan.CompressionFilter); break;
+            }
+            CamSDK.ConvertToTif(fileName);
+
+            CamSDK.ClearConvert(2);
+            return fileName;
+        }
+    }
 }

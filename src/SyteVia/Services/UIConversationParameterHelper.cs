@@ -12,6 +12,7 @@ using System.Windows.Threading;
 using SyteVia.Views;
 using System.Windows.Forms;
 using System.Drawing;
+using SyteVia.Commands;
 
 namespace SyteVia.Services
 {
@@ -276,6 +277,181 @@ namespace SyteVia.Services
 
             nDevXDPI = 200;
             nDevYDPI = 200;
+        }
+    }
+
+    /// <summary>
+    /// 在框的参数（RectParameterModel）与编辑它的界面之间传递参数
+    /// </summary>
+    public static class UIConversationParameterHelper
+    {
+        /// <summary>
+        /// 在所有编辑处显示一个框的参数
+        /// </summary>
+        public static void OnParameterModelChanged(MainViewModel vm, RectParameterModel model)
+        {
+            SharedRectParameterModel shared = model.SharedRectParameterModel;
+            ScanModelRectParameterModel scanModel = shared.CurrentScanModelRectParameterModel;
+            vm.IsSetCurrentParameterToUI = true;
+
+            ScanSettingsViewModel scan = vm.ScanSettingsViewModel;
+            scan.ScanSettingScanModeComboBoxSelected = shared.ScanModel;
+            scan.ScanSettingOriginalTypeComboBoxSelected = shared.OriginalType;
+            if (model.DPI >= 0 && model.DPI < scan.ScanSettingScanResolutionListBoxList.Count)
+            {
+                scan.ScanSettingScanResolutionListBoxSelected = model.DPI;
+            }
+            scan.ScanSettingsFrontSideColorRButtonIsCheck = shared.MultiColorShowType == 0;
+            scan.ScanSettingsFrontSideGrayRButtonIsCheck = shared.MultiColorShowType == 1;
+            scan.ScanSettingsFrontSideBWRButtonIsCheck = shared.MultiColorShowType == 2;
+            scan.ScanSettingFrontSideColorCheckBoxIsChecked = shared.IsMultiColorRGBAvailable;
+            scan.ScanSettingFrontSideGrayCheckBoxIsChecked = shared.IsMultiColorGrayAvailable;
+            scan.ScanSettingFrontSideBWCheckBoxIsChecked = shared.IsMultiColorBWAvailable;
+
+            vm.ColorAdjustViewModel.ColorAdjustHueSliderValue = model.Hue;
+            vm.ColorAdjustViewModel.ColorAdjustSaturationValue = model.Saturation;
+            vm.ColorAdjustViewModel.ColorAdjustColorBalanceCyanToRedValue = model.ColorBalanceCyanRed;
+            vm.ColorAdjustViewModel.ColorAdjustColorBalanceMagentaToGreenValue = model.ColorBalanceMagentaGreen;
+            vm.ColorAdjustViewModel.ColorAdjustColorBalanceYellowToBlueValue = model.ColorBalanceYellowBlue;
+
+            vm.BrightnessViewModel.BrightnessTextBoxValue = model.Brightness;
+            vm.BrightnessViewModel.ContrastTextBoxValue = model.Contrast;
+            vm.BrightnessViewModel.ShadowTextBoxValue = model.Shadows;
+            vm.BrightnessViewModel.HighlightTextBoxValue = model.Highlight;
+
+            vm.BWThresholdSettingsViewModel.ThresholdSettingsComboBoxSelected = model.ConversionMethod;
+            vm.BWThresholdSettingsViewModel.ThresholdSettingsFilterThresholdSliderValue = model.FilterThresholds;
+            vm.BWThresholdSettingsViewModel.ThresholdSettingsHalftonePatternComboBoxSelected = model.HalftonePattem;
+            vm.BWThresholdSettingsViewModel.ThresholdSettingsHalftoneEdgeRefinementSliderValue = model.EdgeRefinement;
+
+            vm.ColorDropoutViewModel.ColorDropoutSelectColorComboBoxSelected = model.SelectColor;
+            vm.ColorDropoutViewModel.ColorDropoutFilterThresholdSliderValue = (int)model.ColorDropoutFilterThreshold;
+
+            ToneCurveSettingsCommand.ToneCurveSettingsSetCurvePoints(model.RGBCurveListPoints, model.RedCurveListPoints, model.GreenCurveListPoints, model.BlueCurveListPoints, model.CurveTpye);
+
+            ImageProcessingViewModel processing = vm.ImageProcessingViewModel;
+            processing.ImageProcessingAutoLevelCheckBoxIsChecked = scanModel.IsAutoLevel;
+            processing.ImageProcessingColorRestorationCheckBoxIsChecked = scanModel.IsColorRestoration;
+            processing.ImageProcessingDescreenCheckBoxIsChecked = scanModel.IsDescreening;
+            processing.ImageProcessingUnsharpMaskCheckBoxIsChecked = scanModel.IsUnsharpMask;
+            processing.ImageProcessingUsharpMaskComboBoxSelected = scanModel.UnsharpMaskType;
+            processing.ImageProcessingDustRemovalCheckBoxIsChecked = scanModel.IsDustRemoval;
+            processing.ImageProcessingDustRemovalSelected = scanModel.DustRemovalType;
+            processing.ImageProcessingDenoiseCheckBoxIsChecked = scanModel.IsDenoise;
+            processing.ImageProcessingDenoiseSelected = scanModel.DenoiseType;
+            processing.ImageProcessingTextEnhancementCheckBoxIsChecked = scanModel.IsTextEnhancement;
+            processing.ImageProcessingPunchHolesRemovalCheckBoxIsChecked = scanModel.IsPunchHolesRemoval;
+            processing.ImageProcessingBackgroundColorSmoothingCheckBoxIsChecked = scanModel.IsSmoothing;
+            processing.ImageProcessingmakewhiteRadioButtonIsChecked = scanModel.SmoothingType == 0;
+            processing.ImageProcessingmakeconsistentRadioButtonIsChecked = scanModel.SmoothingType == 1;
+            processing.ImageProcessingBackgoundColorSmoothingSliderValue = scanModel.SmoothingValue;
+            processing.ImageProcessingEdgecorrectionCheckBoxIsChecked = shared.IsEdgeCorrection;
+            processing.ImageProcessingLockButtonIsEnabled = !shared.IsEdgeCorrectionLock;
+            processing.ImageProcessingAutoRedioIsChecked = shared.EdgeCorrectionFillColorType == 0;
+            processing.ImageProcessingBlackRedioIsChecked = shared.EdgeCorrectionFillColorType == 1;
+            processing.ImageProcessingWhiteRedioIsChecked = shared.EdgeCorrectionFillColorType == 2;
+            processing.ImageProcessingUpTextBoxText = shared.EdgeCorrectionFillAreaTop.ToString();
+            processing.ImageProcessingDownTextBoxText = shared.EdgeCorrectionFillAreaBottom.ToString();
+            processing.ImageProcessingLeftTextBoxText = shared.EdgeCorrectionFillAreaLeft.ToString();
+            processing.ImageProcessingRightTextBoxText = shared.EdgeCorrectionFillAreaRight.ToString();
+
+            vm.PageSettingViewModel.PageSettingsRotetionComboBoxSelected = shared.RotationType;
+            vm.PageSettingViewModel.PageSettingsMirrorComboBoxSelected = shared.MirroeType;
+            vm.PageSettingViewModel.PageSettingsInvertCheckBoxIsChecked = shared.IsInvert;
+
+            vm.IsSetCurrentParameterToUI = false;
+            vm.UpdateUI();
+        }
+
+        /// <summary>
+        /// 扫描设置页的值写回框的参数
+        /// </summary>
+        public static void OnParameterModelUpdated4ScanSettings(MainViewModel vm, ref RectParameterModel model, bool isSetToUI)
+        {
+            if (vm.IsSetCurrentParameterToUI) return;
+            SharedRectParameterModel shared = model.SharedRectParameterModel;
+            ScanSettingsViewModel scan = vm.ScanSettingsViewModel;
+            shared.ScanModel = scan.ScanSettingScanModeComboBoxSelected;
+            shared.OriginalType = scan.ScanSettingOriginalTypeComboBoxSelected;
+            model.DPI = scan.ScanSettingScanResolutionListBoxSelected;
+            shared.MultiColorShowType = scan.ScanSettingsFrontSideGrayRButtonIsCheck ? 1 : scan.ScanSettingsFrontSideBWRButtonIsCheck ? 2 : 0;
+            shared.IsMultiColorRGBAvailable = scan.ScanSettingFrontSideColorCheckBoxIsChecked;
+            shared.IsMultiColorGrayAvailable = scan.ScanSettingFrontSideGrayCheckBoxIsChecked;
+            shared.IsMultiColorBWAvailable = scan.ScanSettingFrontSideBWCheckBoxIsChecked;
+        }
+
+        /// <summary>
+        /// 调整对话框（色彩、亮度、曲线、黑白阈值、滤色）的值写回框的参数
+        /// </summary>
+        public static void OnParameterModelUpdated4ImageAdjustment(MainViewModel vm, ref RectParameterModel model, bool isSetToUI)
+        {
+            if (vm.IsSetCurrentParameterToUI) return;
+            model.Hue = vm.ColorAdjustViewModel.ColorAdjustHueSliderValue;
+            model.Saturation = vm.ColorAdjustViewModel.ColorAdjustSaturationValue;
+            model.ColorBalanceCyanRed = vm.ColorAdjustViewModel.ColorAdjustColorBalanceCyanToRedValue;
+            model.ColorBalanceMagentaGreen = vm.ColorAdjustViewModel.ColorAdjustColorBalanceMagentaToGreenValue;
+            model.ColorBalanceYellowBlue = vm.ColorAdjustViewModel.ColorAdjustColorBalanceYellowToBlueValue;
+
+            model.Brightness = vm.BrightnessViewModel.BrightnessTextBoxValue;
+            model.Contrast = vm.BrightnessViewModel.ContrastTextBoxValue;
+            model.Shadows = vm.BrightnessViewModel.ShadowTextBoxValue;
+            model.Highlight = vm.BrightnessViewModel.HighlightTextBoxValue;
+
+            model.ConversionMethod = vm.BWThresholdSettingsViewModel.ThresholdSettingsComboBoxSelected;
+            model.FilterThresholds = vm.BWThresholdSettingsViewModel.ThresholdSettingsFilterThresholdSliderValue;
+            model.HalftonePattem = vm.BWThresholdSettingsViewModel.ThresholdSettingsHalftonePatternComboBoxSelected;
+            model.EdgeRefinement = vm.BWThresholdSettingsViewModel.ThresholdSettingsHalftoneEdgeRefinementSliderValue;
+
+            model.SelectColor = vm.ColorDropoutViewModel.ColorDropoutSelectColorComboBoxSelected;
+            model.ColorDropoutFilterThreshold = vm.ColorDropoutViewModel.ColorDropoutFilterThresholdSliderValue;
+
+            model.CurveTpye = vm.ToneCurveSettingsViewModel.ToneCurveSettingSelectChannelComboBoxSelected;
+        }
+
+        /// <summary>
+        /// 图像处理页的值写回当前扫描模式的图像处理参数与共享参数
+        /// </summary>
+        public static void OnParameterModelUpdated4ImageProcessing(MainViewModel vm, ref RectParameterModel model, bool isSetToUI)
+        {
+            if (vm.IsSetCurrentParameterToUI) return;
+            SharedRectParameterModel shared = model.SharedRectParameterModel;
+            ScanModelRectParameterModel scanModel = shared.CurrentScanModelRectParameterModel;
+            ImageProcessingViewModel processing = vm.ImageProcessingViewModel;
+            scanModel.IsAutoLevel = processing.ImageProcessingAutoLevelCheckBoxIsChecked;
+            scanModel.IsColorRestoration = processing.ImageProcessingColorRestorationCheckBoxIsChecked;
+            scanModel.IsDescreening = processing.ImageProcessingDescreenCheckBoxIsChecked;
+            scanModel.IsUnsharpMask = processing.ImageProcessingUnsharpMaskCheckBoxIsChecked;
+            scanModel.UnsharpMaskType = processing.ImageProcessingUsharpMaskComboBoxSelected;
+            scanModel.IsDustRemoval = processing.ImageProcessingDustRemovalCheckBoxIsChecked;
+            scanModel.DustRemovalType = processing.ImageProcessingDustRemovalSelected;
+            scanModel.IsDenoise = processing.ImageProcessingDenoiseCheckBoxIsChecked;
+            scanModel.DenoiseType = processing.ImageProcessingDenoiseSelected;
+            scanModel.IsTextEnhancement = processing.ImageProcessingTextEnhancementCheckBoxIsChecked;
+            scanModel.IsPunchHolesRemoval = processing.ImageProcessingPunchHolesRemovalCheckBoxIsChecked;
+            scanModel.IsSmoothing = processing.ImageProcessingBackgroundColorSmoothingCheckBoxIsChecked;
+            scanModel.SmoothingType = processing.ImageProcessingmakeconsistentRadioButtonIsChecked ? 1 : 0;
+            scanModel.SmoothingValue = processing.ImageProcessingBackgoundColorSmoothingSliderValue;
+
+            shared.IsEdgeCorrection = processing.ImageProcessingEdgecorrectionCheckBoxIsChecked;
+            shared.IsEdgeCorrectionLock = !processing.ImageProcessingLockButtonIsEnabled;
+            shared.EdgeCorrectionFillColorType = processing.ImageProcessingBlackRedioIsChecked ? 1 : processing.ImageProcessingWhiteRedioIsChecked ? 2 : 0;
+            int value;
+            shared.EdgeCorrectionFillAreaTop = int.TryParse(processing.ImageProcessingUpTextBoxText, out value) ? value : 0;
+            shared.EdgeCorrectionFillAreaBottom = int.TryParse(processing.ImageProcessingDownTextBoxText, out value) ? value : 0;
+            shared.EdgeCorrectionFillAreaLeft = int.TryParse(processing.ImageProcessingLeftTextBoxText, out value) ? value : 0;
+            shared.EdgeCorrectionFillAreaRight = int.TryParse(processing.ImageProcessingRightTextBoxText, out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// 页面设置页的值写回共享参数
+        /// </summary>
+        public static void OnParameterModelUpdated4PageSettings(MainViewModel vm, ref RectParameterModel model, bool isSetToUI)
+        {
+            if (vm.IsSetCurrentParameterToUI) return;
+            SharedRectParameterModel shared = model.SharedRectParameterModel;
+            shared.RotationType = vm.PageSettingViewModel.PageSettingsRotetionComboBoxSelected;
+            shared.MirroeType = vm.PageSettingViewModel.PageSettingsMirrorComboBoxSelected;
+            shared.IsInvert = vm.PageSettingViewModel.PageSettingsInvertCheckBoxIsChecked;
         }
     }
 }

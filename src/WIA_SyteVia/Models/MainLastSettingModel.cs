@@ -680,17 +680,17 @@ namespace SyteVia.Models
                 else if (name.ToLower().Equals("de-de"))
                 {
                     MainModel.SettingModel = MainModel.LoadModel("Language\\LanguageDE.xml");
-                    MainLastSettingModel.LastSettingModel.LanguageListBoxSelected = 1;
+                    mainViewModel.MainLanguageListBoxSelected = 1;
                 }
                 else if (name.ToLower().Equals("nl-nl"))
                 {
                     MainModel.SettingModel = MainModel.LoadModel("Language\\LanguageNL.xml");
-                    MainLastSettingModel.LastSettingModel.LanguageListBoxSelected = 3;
+                    mainViewModel.MainLanguageListBoxSelected = 3;
                 }
                 else if (name.ToLower().Equals("pl-pl"))
                 {
                     MainModel.SettingModel = MainModel.LoadModel("Language\\LanguagePL.xml");
-                    MainLastSettingModel.LastSettingModel.LanguageListBoxSelected = 4;
+                    mainViewModel.MainLanguageListBoxSelected = 4;
                 }
                 else
                 {
@@ -714,17 +714,17 @@ namespace SyteVia.Models
             {
                 mainViewModel.Model = MainModel.LoadModel("Language\\LanguageFR.xml");
             }
-            else if (MainLastSettingModel.LastSettingModel.LanguageListBoxSelected == 3)
+            else if (mainViewModel.MainLanguageListBoxSelected == 3)
             {
-                MainModel.SettingModel = MainModel.LoadModel("Language\\LanguageNL.xml");
+                mainViewModel.Model = MainModel.LoadModel("Language\\LanguageNL.xml");
             }
-            else if (MainLastSettingModel.LastSettingModel.LanguageListBoxSelected == 1)
+            else if (mainViewModel.MainLanguageListBoxSelected == 1)
             {
-                MainModel.SettingModel = MainModel.LoadModel("Language\\LanguageDE.xml");
+                mainViewModel.Model = MainModel.LoadModel("Language\\LanguageDE.xml");
             }
-            else if (MainLastSettingModel.LastSettingModel.LanguageListBoxSelected == 4)
+            else if (mainViewModel.MainLanguageListBoxSelected == 4)
             {
-                MainModel.SettingModel = MainModel.LoadModel("Language\\LanguagePL.xml");
+                mainViewModel.Model = MainModel.LoadModel("Language\\LanguagePL.xml");
             }
 
             fileNameSettingViewModel.FileNameSettingsTextBoxText = PrefixName;
