@@ -7,6 +7,10 @@ using System.Windows.Threading;
 using System.Windows.Shell;
 using System.Timers;
 using System.Windows.Interop;
+using System.Windows.Input;
+using SyteVia.Commands;
+using SyteVia.Framework;
+using SyteVia.ViewModels;
 
 namespace SyteVia
 {
@@ -19,6 +23,49 @@ namespace SyteVia
         {
             InitializeComponent();
            
+        }
+
+        private void MainWindow_Loaded(object sender, RoutedEventArgs e)
+        {
+            MainWindowCommand.WindowLoadedCommand.Execute(this);
+        }
+
+        private void MainWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            if (IsLoaded)
+            {
+                MainWindowCommand.CloseCommand.Execute(this);
+            }
+        }
+
+        private void Title_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            (DataContext as MainViewModel).MouseLeftButtonDownCommand.Execute(new EventCommandParameter() { Sender = this, EventArgs = e, Parameter = this });
+        }
+
+        private void MainWindow_KeyDown(object sender, KeyEventArgs e)
+        {
+            (DataContext as MainViewModel).KeyboardCommand.Execute(new EventCommandParameter() { Sender = this, EventArgs = e, Parameter = this });
+        }
+
+        private void Language_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            MainWindowCommand.LanguageCommand.Execute(this);
+        }
+
+        /// <summary>
+        /// 选择用户自定义尺寸时打开自定义尺寸窗口
+        /// </summary>
+        private void ScanSettingsUserControl_ScanSizeChanged(object sender, RoutedEventArgs e)
+        {
+            MainViewModel vm = DataContext as MainViewModel;
+            if (vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxSelected == vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxList.Count - 1)
+            {
+                Views.CustomSizeSettingWindow window = new Views.CustomSizeSettingWindow();
+                window.Owner = this;
+                window.ShowDialog();
+            }
+            vm.UpateOutputInfo();
         }
     }
 }

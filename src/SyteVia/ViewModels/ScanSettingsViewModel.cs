@@ -23,6 +23,8 @@ namespace SyteVia.ViewModels
             scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("Letter", 8.5, 11));
             scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("Legal", 8.5, 14));
             scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("4 x 6", 4, 6));
+            //最后一项：用户自定义尺寸，打开自定义尺寸窗口
+            scanSettingScanSizeComboBoxList.Add(new PaperSizeModel("...", 0, 0));
             foreach (PaperSizeModel paperSize in scanSettingScanSizeComboBoxList)
             {
                 paperSize.CurrentUnitModel = unitModelList[0];
