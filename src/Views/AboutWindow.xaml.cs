@@ -10,5 +10,10 @@ namespace SyteVia.Views
         {
             InitializeComponent();
         }
+
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.AboutCommand.WindowMoveCommand.Execute(this);
+        }
     }
 }

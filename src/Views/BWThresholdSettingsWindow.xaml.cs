@@ -12,6 +12,21 @@ namespace SyteVia.Views
             InitializeComponent();
         }
 
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.BWThresholdSettingsCommand.BWThresholdSettingsDragMoveCommand.Execute(this);
+        }
+
+        private void Conversion_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (IsLoaded) SyteVia.Commands.BWThresholdSettingsCommand.BWThresholdSettingsConversionCommand.Execute(this);
+        }
+
+        private void HalftonePattern_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (IsLoaded) SyteVia.Commands.BWThresholdSettingsCommand.BWThresholdSettingsHalftonePattemCommand.Execute(this);
+        }
+
         private void HalftoneEdgeRefinementDragCompleted(object sender, RoutedEventArgs e)
         {
             MainViewModel viewModel = this.DataContext as MainViewModel;

@@ -12,6 +12,11 @@ namespace SyteVia.Views
             InitializeComponent();
         }
 
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.ColorDropoutCommand.ColorDropoutDragMoveCommand.Execute(this);
+        }
+
         private void FilterThresholdDragCompleted(object sender, RoutedEventArgs e)
         {
             MainViewModel viewModel = this.DataContext as MainViewModel;

@@ -15,6 +15,11 @@ namespace SyteVia.Views
             InitializeComponent();
         }
 
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.FileNameSettingsCommand.FileNameSettingsDragMoveCommand.Execute(this);
+        }
+
         #endregion
     }
 }

@@ -16,7 +16,12 @@ namespace SyteVia.Views
         public ProgressBarWindow()
         {
             InitializeComponent();
-         
+            DataContext = new SyteVia.ViewModels.MainViewModel().ProgressBarViewModel;
+        }
+
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.ProgressBarCommand.WindowMoveCommand.Execute(this);
         }
 
       

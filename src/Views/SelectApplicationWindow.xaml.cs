@@ -15,5 +15,10 @@ namespace SyteVia.Views
         {
             InitializeComponent();
         }
+
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.SelectApplicationCommand.WindowMoveCommand.Execute(this);
+        }
     }
 }

@@ -14,6 +14,11 @@ namespace SyteVia.Views
         {
             InitializeComponent();
         }
+
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.SelectSaveInCommand.WindowMoveCommand.Execute(this);
+        }
       
       
     }

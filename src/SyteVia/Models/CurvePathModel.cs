@@ -131,6 +131,7 @@ namespace SyteVia.Models
             {
                 return;
             }
+            e.Handled = true;
             Point point = e.GetPosition(canvas);
             if (point.X <= 0 || point.X >= MAXVALUE || points.Any(p => Math.Abs(p.X - point.X) < 1))
             {

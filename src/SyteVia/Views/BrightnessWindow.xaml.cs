@@ -14,6 +14,11 @@ namespace SyteVia.Views
             InitializeComponent();
         }
 
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.BrightnessCommand.BrightnessDragMoveCommand.Execute(this);
+        }
+
         private void BrightnessDragcompleted(object sender, RoutedEventArgs e)
         {
             MainViewModel mainViewModel = this.DataContext as MainViewModel;

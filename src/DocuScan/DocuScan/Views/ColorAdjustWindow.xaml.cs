@@ -15,6 +15,11 @@ namespace SyteVia.Views
             this.InitializeComponent();
         }
 
+        private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            SyteVia.Commands.ColorAdjustCommand.ColorAdjustDragMoveCommand.Execute(this);
+        }
+
         private void HueThumbDragComleted(object sender, RoutedEventArgs e)
         {
             MainViewModel viewModel = this.DataContext as MainViewModel;
