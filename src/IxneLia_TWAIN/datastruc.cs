@@ -42,7 +42,7 @@ namespace SyteVia.Services
 
     public struct CopyDataStruc
     {
-        public uint dwData;
+        public UIntPtr dwData;
         public uint cbData;
         public IntPtr lpData;
     }
