@@ -1,31 +1,16 @@
 using System;
-using System.Windows.Input;
+using SyteVia.Commands;
 
 namespace SyteVia.Framework
 {
-    public class DelegateCommand<T> : ICommand
+    /// <summary>
+    /// 带类型参数的命令对象类
+    /// </summary>
+    public class DelegateCommand<T> : RelayCommand
     {
-        private readonly Action<T> execute;
-
         public DelegateCommand(Action<T> execute)
+            : base(parameter => execute((T)parameter))
         {
-            this.execute = execute;
-        }
-
-        public event EventHandler CanExecuteChanged
-        {
-            add { CommandManager.RequerySuggested += value; }
-            remove { CommandManager.RequerySuggested -= value; }
-        }
-
-        public bool CanExecute(object parameter)
-        {
-            return true;
-        }
-
-        public void Execute(object parameter)
-        {
-            execute((T)parameter);
         }
     }
 }
