@@ -57,6 +57,12 @@ namespace SyteVia.Commands
             {
                 vm.FileSaveSettingsViewModel.FileSaveSettingOCRLanguageComboBoxList.Add(language);
             }
+            //文件名列表：[0] 下一个文件名，最后一项打开文件名设置
+            if (vm.FileSaveSettingsViewModel.FileSaveSettingsFileNameList.Count == 0)
+            {
+                vm.FileSaveSettingsViewModel.FileSaveSettingsFileNameList.Add("");
+                vm.FileSaveSettingsViewModel.FileSaveSettingsFileNameList.Add("...");
+            }
             if (MainLastSettingModel.LastSettingModel != null)
             {
                 vm.LastSettingModel = MainLastSettingModel.LastSettingModel;
