@@ -59,6 +59,12 @@ namespace SyteVia
         private void ScanSettingsUserControl_ScanSizeChanged(object sender, RoutedEventArgs e)
         {
             MainViewModel vm = DataContext as MainViewModel;
+            //视图模型设置界面时（列表重置）或未选择时不处理
+            if (vm.IsSetCurrentParameterToUI || vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxList.IsNull()
+                || vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxSelected < 0)
+            {
+                return;
+            }
             if (vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxSelected == vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxList.Count - 1)
             {
                 Views.CustomSizeSettingWindow window = new Views.CustomSizeSettingWindow();

@@ -16,6 +16,11 @@ namespace SyteVia.Views
             LoginCommand.WindowLoadedCommand.Execute(this);
         }
 
+        private void LoginWindow_Closed(object sender, System.EventArgs e)
+        {
+            LoginCommand.WindowClosedCommand.Execute(this);
+        }
+
         private void Title_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             LoginCommand.WindowMoveCommand.Execute(this);

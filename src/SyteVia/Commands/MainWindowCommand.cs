@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
@@ -121,18 +120,12 @@ namespace SyteVia.Commands
         }
 
         /// <summary>
-        /// 恢复为新的 MainLastSettingModel 的设置，语言不变
+        /// 恢复为首次启动的设置（随程序发布的 FavoniteSettings/LastSetting.xml，另存为 FavoniteSettings/Defaults/LastSetting.xml），语言不变
         /// </summary>
         private static void DefaultsMethod(object parameter)
         {
             MainViewModel vm = GetViewModel(parameter);
-            RectParameterModel defaultParameter = new RectParameterModel();
-            MainLastSettingModel model = new MainLastSettingModel();
-            model.ImageProcessingList = defaultParameter.SharedRectParameterModel.ScanModelRectParameterModelArray.ToList();
-            model.RGBCurveListPoints = defaultParameter.RGBCurveListPoints;
-            model.RedCurveListPoints = defaultParameter.RedCurveListPoints;
-            model.GreenCurveListPoints = defaultParameter.GreenCurveListPoints;
-            model.BlueCurveListPoints = defaultParameter.BlueCurveListPoints;
+            MainLastSettingModel model = MainLastSettingModel.LoadLastSettingModel("Defaults\\LastSetting");
             model.LanguageListBoxSelected = vm.MainLanguageListBoxSelected;
             vm.LastSettingModel = model;
             model.SetValue(vm);

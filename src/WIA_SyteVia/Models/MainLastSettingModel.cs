@@ -622,7 +622,8 @@ namespace SyteVia.Models
             sharedParameter.IsInvert = IsInvert;
             sharedParameter.ScanModelRectParameterModelArray = ImageProcessingList.ToArray();
             sharedParameter.MirroeType = MirrorIndex;
-            scanSettingViewModel.ScanSettingScanSizeComboBoxSelected = ScanSizeIndex;
+            //自定义尺寸只在内存中：保存的序号在列表中没有自己的尺寸时选第一项
+            scanSettingViewModel.ScanSettingScanSizeComboBoxSelected = ScanSizeIndex >= 0 && ScanSizeIndex < scanSettingViewModel.ScanSettingScanSizeComboBoxList.Count - 1 ? ScanSizeIndex : 0;
             scanSettingViewModel.CurrentUnitModelSelected = OutputSizeIndex;
             fileSaveSettingViewModel.FileSaveSettingsSendToComboBoxSelected = SendToIndex;
             if (fileSaveSettingViewModel.FileSaveSettingsSendToComboBoxSelected == 3)

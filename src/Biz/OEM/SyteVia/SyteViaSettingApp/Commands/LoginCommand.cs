@@ -39,6 +39,7 @@ namespace SyteVia.Commands
             CloseCommand = new RelayCommand(CloseMethod);
             OKCommand = new RelayCommand(OKMethod);
             WindowLoadedCommand = new RelayCommand(WindowLoadedMethod);
+            WindowClosedCommand = new RelayCommand(WindowClosedMethod);
         }
 
         #region Methods
@@ -67,6 +68,17 @@ namespace SyteVia.Commands
 
             mainWindow.Show();
             loginWindow.Close();
+        }
+
+        /// <summary>
+        /// 未按 OK 离开登录窗口（标题栏关闭）时结束程序
+        /// </summary>
+        private static void WindowClosedMethod(object parameter)
+        {
+            if (!mainWindow.IsVisible)
+            {
+                Application.Current.Shutdown();
+            }
         }
 
         private static void WindowMoveMethod(object parameter)
@@ -188,7 +200,7 @@ namespace SyteVia.Commands
 
                 foreach (DirectoryInfo d in folder.GetDirectories("*"))
                 {
-                    loginViewModel.LoginScannerNameList.Add(d.ToString());
+                    loginViewModel.LoginScannerNameList.Add(d.Name);
                 }
             }
             else
