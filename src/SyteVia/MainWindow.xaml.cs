@@ -19,6 +19,11 @@ namespace SyteVia
     /// </summary>
     public partial class MainWindow : Window
     {
+        /// <summary>
+        /// 打开自定义尺寸窗口前选择的尺寸
+        /// </summary>
+        private Models.PaperSizeModel scanSizeSelected;
+
         public MainWindow()
         {
             InitializeComponent();
@@ -65,12 +70,20 @@ namespace SyteVia
             {
                 return;
             }
-            if (vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxSelected == vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxList.Count - 1)
+            ScanSettingsViewModel scanSettings = vm.ScanSettingsViewModel;
+            if (scanSettings.ScanSettingScanSizeComboBoxSelected == scanSettings.ScanSettingScanSizeComboBoxList.Count - 1)
             {
+                vm.CustomSizeSettingViewModel.CustomSizeSettingListBoxSelected = -1;
                 Views.CustomSizeSettingWindow window = new Views.CustomSizeSettingWindow();
                 window.Owner = this;
                 window.ShowDialog();
+                //取消或关闭窗口：恢复打开前选择的尺寸（已被删除时选第一项）
+                if (scanSettings.ScanSettingScanSizeComboBoxSelected == scanSettings.ScanSettingScanSizeComboBoxList.Count - 1)
+                {
+                    scanSettings.ScanSettingScanSizeComboBoxSelected = System.Math.Max(0, scanSettings.ScanSettingScanSizeComboBoxList.IndexOf(scanSizeSelected));
+                }
             }
+            scanSizeSelected = scanSettings.ScanSettingScanSizeComboBoxList[scanSettings.ScanSettingScanSizeComboBoxSelected];
             vm.UpateOutputInfo();
         }
     }

@@ -10,6 +10,7 @@ namespace SyteVia.Views
         public BWThresholdSettingsWindow()
         {
             InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.BWThresholdSettingsCommand.BWThresholdSettingsCloseCommand);
         }
 
         private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -10,6 +10,7 @@ namespace SyteVia.Views
         public ColorDropoutWindow()
         {
             InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.ColorDropoutCommand.ColorDropoutCloseCommand);
         }
 
         private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -9,6 +9,7 @@ namespace SyteVia.Views
         public ContinuousScanningWindow()
         {
             InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.ContinuousScanningCommand.CloseCommand);
         }
 
         private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)

@@ -13,6 +13,7 @@ namespace SyteVia.Views
         public FileNameSettingsWindow()
         {
             InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.FileNameSettingsCommand.FileNameSettingsCloseCommand);
         }
 
         private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)

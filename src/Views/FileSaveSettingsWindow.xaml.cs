@@ -11,6 +11,7 @@ namespace SyteVia.Views
         public FileSaveSettingsWindow()
         {
             InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.FileSaveSettingsCommand.FileSaveSettingsCloseCommand);
             DataContext = new MainViewModel().FileSaveSettingsViewModel;
         }
 

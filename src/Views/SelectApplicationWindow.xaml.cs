@@ -14,6 +14,7 @@ namespace SyteVia.Views
         public SelectApplicationWindow()
         {
             InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.SelectApplicationCommand.WindowCloseCommand);
         }
 
         private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -13,6 +13,7 @@ namespace SyteVia.Views
         public SelectSaveInWindow()
         {
             InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.SelectSaveInCommand.WindowCloseCommand);
         }
 
         private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -11,6 +11,7 @@ namespace SyteVia.Views
         public ToneCurveSettingsWindow()
         {
             InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.ToneCurveSettingsCommand.ToneCurveSettingsCloseCommand);
         }
 
         private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)

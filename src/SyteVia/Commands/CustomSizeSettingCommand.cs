@@ -70,15 +70,24 @@ namespace SyteVia.Commands
         {
             MainViewModel vm = GetViewModel(parameter);
             CustomSizeSettingViewModel custom = vm.CustomSizeSettingViewModel;
+            //未在列表中选择时，保存输入的尺寸
+            if (custom.CustomSizeSettingListBoxSelected < 0)
+            {
+                SaveMethod(parameter);
+            }
             int index = custom.CustomSizeSettingListBoxSelected;
-            vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxSelected = index >= 0 && index < custom.CustomSizeSettingListBoxList.Count
-                ? vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxList.IndexOf(custom.CustomSizeSettingListBoxList[index]) : 0;
+            if (index >= 0 && index < custom.CustomSizeSettingListBoxList.Count)
+            {
+                vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxSelected = vm.ScanSettingsViewModel.ScanSettingScanSizeComboBoxList.IndexOf(custom.CustomSizeSettingListBoxList[index]);
+            }
             (parameter as CustomSizeSettingWindow).Close();
         }
 
+        /// <summary>
+        /// 扫描尺寸由打开窗口的主窗口恢复
+        /// </summary>
         private static void CancelMethod(object parameter)
         {
-            GetViewModel(parameter).ScanSettingsViewModel.ScanSettingScanSizeComboBoxSelected = 0;
             (parameter as CustomSizeSettingWindow).Close();
         }
     }

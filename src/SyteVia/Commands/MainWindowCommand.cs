@@ -25,6 +25,11 @@ namespace SyteVia.Commands
 
         private static bool isClosed;
 
+        /// <summary>
+        /// 文件保存设置窗口：确定与取消只隐藏，再次显示同一窗口
+        /// </summary>
+        private static FileSaveSettingsWindow fileSaveSettingsWindow;
+
         private static readonly string[] languageFiles = { "EN", "DE", "FR", "NL", "PL", "JP", "CN" };
 
         static MainWindowCommand()
@@ -81,10 +86,13 @@ namespace SyteVia.Commands
             MainViewModel vm = GetViewModel(parameter);
             FileSaveSettingsViewModel old = new FileSaveSettingsViewModel();
             vm.FileSaveSettingsViewModel.Copy(old);
-            FileSaveSettingsWindow window = new FileSaveSettingsWindow();
-            window.Owner = parameter as MainWindow;
+            if (fileSaveSettingsWindow == null)
+            {
+                fileSaveSettingsWindow = new FileSaveSettingsWindow();
+                fileSaveSettingsWindow.Owner = parameter as MainWindow;
+            }
             UIConversationHelper.OnFileSaveSetting(vm.FileSaveSettingsViewModel, true);
-            window.ShowDialog();
+            fileSaveSettingsWindow.ShowDialog();
             if (!vm.FileSaveSettingsViewModel.IsCancelOrOK)
             {
                 old.Copy(vm.FileSaveSettingsViewModel);

@@ -87,6 +87,7 @@ namespace SyteVia.Commands
             {
                 MainViewModel mainViewModel = ToneCurveSettings.DataContext as MainViewModel;
                 mainViewModel.CurrentRectParameter.CurveRGB = RGBCurvePath.GetCurveColorTable();
+                mainViewModel.CurrentRectParameter.RGBCurveListPoints = RGBCurvePath.GetCurvePoint();
                 UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(mainViewModel, ref MainViewModel.currentRectParameter, false);
                 mainViewModel.UpdateCurrentPreview();
             };
@@ -107,6 +108,7 @@ namespace SyteVia.Commands
             {
                 MainViewModel mainViewModel = ToneCurveSettings.DataContext as MainViewModel;
                 mainViewModel.CurrentRectParameter.CurveR = RedCurvePath.GetCurveColorTable();
+                mainViewModel.CurrentRectParameter.RedCurveListPoints = RedCurvePath.GetCurvePoint();
                 UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(mainViewModel, ref MainViewModel.currentRectParameter, false);
                 mainViewModel.UpdateCurrentPreview();
             };
@@ -129,6 +131,7 @@ namespace SyteVia.Commands
                 MainViewModel mainViewModel = ToneCurveSettings.DataContext as MainViewModel;
 
                 mainViewModel.CurrentRectParameter.CurveG = GreenCurvePath.GetCurveColorTable();
+                mainViewModel.CurrentRectParameter.GreenCurveListPoints = GreenCurvePath.GetCurvePoint();
                 UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(mainViewModel, ref MainViewModel.currentRectParameter, false);
                 mainViewModel.UpdateCurrentPreview();
             };
@@ -150,6 +153,7 @@ namespace SyteVia.Commands
                 MainViewModel mainViewModel = ToneCurveSettings.DataContext as MainViewModel;
 
                 mainViewModel.CurrentRectParameter.CurveB = BlueCurvePath.GetCurveColorTable();
+                mainViewModel.CurrentRectParameter.BlueCurveListPoints = BlueCurvePath.GetCurvePoint();
                 UIConversationParameterHelper.OnParameterModelUpdated4ImageAdjustment(mainViewModel, ref MainViewModel.currentRectParameter, false);
                 mainViewModel.UpdateCurrentPreview();
             };
@@ -192,6 +196,10 @@ namespace SyteVia.Commands
             GreenCurvePath.ResetCurve();
             BlueCurvePath.ResetCurve();
             RGBCurvePath.SetCurveType(0);
+            mainViewModel.CurrentRectParameter.RGBCurveListPoints = RGBCurvePath.GetCurvePoint();
+            mainViewModel.CurrentRectParameter.RedCurveListPoints = RedCurvePath.GetCurvePoint();
+            mainViewModel.CurrentRectParameter.GreenCurveListPoints = GreenCurvePath.GetCurvePoint();
+            mainViewModel.CurrentRectParameter.BlueCurveListPoints = BlueCurvePath.GetCurvePoint();
 
             if (rgbChange)
             {

@@ -90,6 +90,14 @@ namespace SyteVia.Models
             Draw();
         }
 
+        /// <summary>
+        /// 当前曲线的点（副本），写回框的曲线点列表
+        /// </summary>
+        public List<Point> GetCurvePoint()
+        {
+            return new List<Point>(points);
+        }
+
         public void ResetCurve()
         {
             SetCurvePoint(new List<Point> { new Point(0, MAXVALUE), new Point(MAXVALUE, 0) });

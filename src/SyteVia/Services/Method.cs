@@ -33,6 +33,18 @@ namespace SyteVia.Services
         }
 
         /// <summary>
+        /// 命令保留并再次显示的窗口只隐藏：标题栏关闭同其取消命令
+        /// </summary>
+        public static void HideOnClosing(Window window, System.Windows.Input.ICommand cancelCommand)
+        {
+            window.Closing += (sender, e) =>
+            {
+                e.Cancel = true;
+                cancelCommand.Execute(window);
+            };
+        }
+
+        /// <summary>
         /// 在最大化与正常之间切换
         /// </summary>
         public static void SetWindowMaxOrMin(Window window)

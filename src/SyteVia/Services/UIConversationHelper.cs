@@ -26,6 +26,8 @@ namespace SyteVia.Services
             scan.ScanSettingsToneCurveSettingsButtonIsEnabled = showModel == 0 || showModel == 1;
             scan.ScanSettingsBWThresholdButtonIsEnabled = showModel == 2;
             scan.ScanSettingsDropoutButtonIsEnabled = showModel == 1 || showModel == 2;
+            scan.ScanSettingBWThresholdSettingsButtonVisibility = scan.ScanSettingsBWThresholdButtonIsEnabled ? Visibility.Visible : Visibility.Collapsed;
+            scan.ScanSettingColorDropoutButtonVisibility = scan.ScanSettingsDropoutButtonIsEnabled ? Visibility.Visible : Visibility.Collapsed;
             scan.ScanSettingsFrontSideStackPanelIsEnabled = scanModel == 3;
             vm.ImageProcessingViewModel.ImageProcessingColorRestorationCheckBoxIsEnabled = showModel == 0;
             vm.ImageProcessingViewModel.ImageProcessingAutoLevelCheckBoxIsEnabled = showModel != 2;

@@ -12,6 +12,7 @@ namespace SyteVia.Views
         public BrightnessWindow()
         {
             InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.BrightnessCommand.BrightnessCloseCommand);
         }
 
         private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -13,6 +13,7 @@ namespace SyteVia.Views
         public ColorAdjustWindow()
         {
             this.InitializeComponent();
+            SyteVia.Services.Method.HideOnClosing(this, SyteVia.Commands.ColorAdjustCommand.ColorAdjustCloseCommand);
         }
 
         private void Window_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
