@@ -1758,8 +1758,8 @@ namespace SyteVia.ViewModels
 
                 if (PreviewType == 0)
                 {
-                    singleWidth = imagePreviewViewModel.CurrentManualRect.Width;
-                    singleHeight = imagePreviewViewModel.CurrentManualRect.Height;
+                    singleWidth = imagePreviewViewModel.CurrentManualRect.IsNull() ? 0 : imagePreviewViewModel.CurrentManualRect.Width;
+                    singleHeight = imagePreviewViewModel.CurrentManualRect.IsNull() ? 0 : imagePreviewViewModel.CurrentManualRect.Height;
                 }
                 else
                 {

@@ -224,11 +224,11 @@ EXPORT MImage *mcvHalftone(MImage *src, int nColorChannel, int nFilterMatrix, in
             int gx = abs(*px(gray, x + 1 < w ? x + 1 : x, y) - *px(gray, x > 0 ? x - 1 : x, y));
             int gy = abs(*px(gray, x, y + 1 < h ? y + 1 : y) - *px(gray, x, y > 0 ? y - 1 : y));
             if (gx + gy > nEdgeThreshold) out = v >= 128 ? 255 : 0;
-            else if (nFilterMatrix == 0) out = v * 16 / 256 > bayer4[(y & 3) * 4 + (x & 3)] ? 255 : 0;
+            else if (nFilterMatrix == 0) out = v * 17 / 256 > bayer4[(y & 3) * 4 + (x & 3)] ? 255 : 0;
             else if (nFilterMatrix == 1) {
                 static const int bayer2[4] = { 0, 2, 3, 1 };
                 int t = 4 * bayer4[(y & 3) * 4 + (x & 3)] + bayer2[((y >> 2) & 1) * 2 + ((x >> 2) & 1)];
-                out = v * 64 / 256 > t ? 255 : 0;
+                out = v * 65 / 256 > t ? 255 : 0;
             } else {
                 double e, val = v + err[(size_t)y * w + x];
                 out = val >= 128 ? 255 : 0;

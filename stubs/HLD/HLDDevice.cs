@@ -1,8 +1,8 @@
 // Stand-in for the scanner (the HLD device layer). A device is not rebuilt: this plain stand-in
 // "scans" the page image page.png kept in the scanner model's folder HLD\MLD\<model> (beside the
 // app's folder, where the login window lists the models): the requested area of the bed at the
-// requested resolution, in colour, grey or black-and-white, written as BMP to the file name it is
-// given. The processing that the real device does on tagIMAGEPARAMETERS is not rebuilt.
+// requested resolution, in colour, grey or black-and-white, written to the file name it is given
+// in the format that its extension asks for (PNG, JPEG, else BMP). The processing that the real device does on tagIMAGEPARAMETERS is not rebuilt.
 using System;
 using System.IO;
 using System.Windows;
@@ -66,7 +66,8 @@ namespace SyteVia.Services
             image = new WriteableBitmap(image);
             BitmapSource withDpi = BitmapSource.Create(image.PixelWidth, image.PixelHeight, parameter.nImageDPI, parameter.nImageDPI, image.Format, null, Pixels(image), Stride(image));
 
-            BmpBitmapEncoder encoder = new BmpBitmapEncoder();
+            string extension = Path.GetExtension(fileName).ToLowerInvariant();
+            BitmapEncoder encoder = extension == ".png" ? new PngBitmapEncoder() : extension == ".jpg" ? new JpegBitmapEncoder() : new BmpBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(withDpi));
             using (FileStream stream = new FileStream(fileName, FileMode.Create))
             {

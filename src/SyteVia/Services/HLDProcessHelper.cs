@@ -45,6 +45,8 @@ namespace SyteVia.Services
 
             preview.Clear();
             thumbnail.Dispose();
+            //新的预览显示预览图与其框
+            Commands.ImagePreviewCommand.SwitchView(vm, 0);
             IntPtr ptrSrc = ImageProcessHelper.LoadImage(fileName);
             File.Delete(fileName);
             preview.PtrSrcBefore = ptrSrc;
@@ -119,6 +121,7 @@ namespace SyteVia.Services
             while (true)
             {
                 ProgressBarHelper.Init(model.Progress, model.Scanning, model.TimeRemaining, model.Cancel, () => isCancelled = true);
+                DoEvents();
                 for (int i = 0; i < parameters.Length && !isCancelled; i++)
                 {
                     string fileName = VirtualScan.GetFileNameInScanning();
@@ -132,6 +135,7 @@ namespace SyteVia.Services
                     }
                     fileList.Add(fileName);
                     ProgressBarHelper.SetProgressValue((i + 1) * 100 / parameters.Length);
+                    DoEvents();
                 }
                 ProgressBarHelper.UnInit();
                 if (isCancelled || !VirtualScan.IsContinueScanning)
@@ -154,6 +158,17 @@ namespace SyteVia.Services
                 FileOperation.DeleteFiles(fileList);
                 vm.EnableButton(true);
                 return;
+            }
+
+            //连续扫描的 PNG、BMP 先以临时文件名保存，此时取得保存位置中的文件名
+            if (VirtualScan.IsContinueScanning && !VirtualScan.IsNeedTempName())
+            {
+                for (int i = 0; i < fileList.Count; i++)
+                {
+                    string fileName = FileNameHelper.GetFileName();
+                    File.Move(fileList[i], fileName, true);
+                    fileList[i] = fileName;
+                }
             }
 
             if (VirtualScan.IsDetectOrientation && CmOCRSDKProcessHelper.IsAvailable())
@@ -182,6 +197,14 @@ namespace SyteVia.Services
                 }
             }
             vm.EnableButton(true);
+        }
+
+        /// <summary>
+        /// 扫描在界面线程上进行：两页之间让进度窗口重绘并接受取消
+        /// </summary>
+        private static void DoEvents()
+        {
+            Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background, new Action(delegate { }));
         }
 
         /// <summary>

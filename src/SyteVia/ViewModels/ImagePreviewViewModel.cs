@@ -234,6 +234,8 @@ namespace SyteVia.ViewModels
         /// </summary>
         public void Clear()
         {
+            //先清除图像：去掉最后一个框时输出信息显示扫描尺寸
+            BitmapeImageSource = null;
             while (manualRectList.Count > 0)
             {
                 RemoveManualRect(manualRectList[0]);
@@ -243,7 +245,6 @@ namespace SyteVia.ViewModels
             ImageProcessHelper.ReleaseImage(PtrGray);
             ImageProcessHelper.ReleaseImage(PtrBW);
             PtrSrcBefore = PtrSrc = PtrGray = PtrBW = IntPtr.Zero;
-            BitmapeImageSource = null;
             MainViewModel.Instance.UpdateCurrentRectParameter();
             MainViewModel.Instance.UpateOutputInfo();
         }

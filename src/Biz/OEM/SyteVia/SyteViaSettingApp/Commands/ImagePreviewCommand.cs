@@ -54,7 +54,7 @@ namespace SyteVia.Commands
             return (parameter as UserControl).DataContext as MainViewModel;
         }
 
-        private static void SwitchView(MainViewModel vm, int previewType)
+        public static void SwitchView(MainViewModel vm, int previewType)
         {
             vm.PreviewType = previewType;
             vm.MainImagePreviewVisibility = previewType == 0 ? Visibility.Visible : Visibility.Hidden;
