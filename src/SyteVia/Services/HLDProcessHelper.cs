@@ -182,8 +182,26 @@ namespace SyteVia.Services
                 ProgressBarHelper.UnInit();
             }
 
-            fileList = FileOperation.PDFORTIF(fileList);
+            if (VirtualScan.IsNeedOCR && FileNameHelper.FileFormat == ".pdf" && VirtualScan.OperationName != "OCR")
+            {
+                //可搜索 PDF：扫描的图像由 OCR 引擎以 PDF 输出
+                FileToOCROperation searchable = new FileToOCROperation();
+                searchable.OCRLanguage = VirtualScan.OCRLanguage ?? "English";
+                searchable.OCR_TextSearchable = true;
+                searchable.Operate(ref fileList);
+                WaitForOCR();
+            }
+            else if (VirtualScan.OperationName != "OCR")
+            {
+                fileList = FileOperation.PDFORTIF(fileList);
+            }
             VirtualScan.Operate(ref fileList);
+            WaitForOCR();
+            //删除备份文件：发送之后（应用程序打开的文件在其退出后删除）
+            if (VirtualScan.IsRemoveFile && !(VirtualScan.FileOperation is FileToApplicationOperation))
+            {
+                FileOperation.DeleteFiles(fileList);
+            }
             vm.UpdateFileNameInFileSaveSetting();
             if (fileList.Count > 0 && VirtualScan.OperationName != "OCR")
             {
@@ -205,6 +223,18 @@ namespace SyteVia.Services
         private static void DoEvents()
         {
             Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background, new Action(delegate { }));
+        }
+
+        /// <summary>
+        /// OCR 在工作线程上进行：等它结束，其间界面照常绘制
+        /// </summary>
+        private static void WaitForOCR()
+        {
+            while (FileToOCROperation.IsRunning)
+            {
+                DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
         }
 
         /// <summary>

@@ -76,6 +76,10 @@ namespace SyteVia.Services
             else if (mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsSendToComboBoxSelected == 4)
             {
                 fileFormat = FileOperationFactory.GetOCRFormat(mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsOCRComboBoxSelected);//OCR
+                if (mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsOCRComboBoxSelected == (int)OCROutputType.MultipagePDF)
+                {
+                    isNeedTempName = true;//多页 PDF 为一个文件
+                }
             }
             else
             {
@@ -104,6 +108,14 @@ namespace SyteVia.Services
             bool isContinuousScanning = mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsContinuousScanningCheckBoxIsChecked;
             bool isOpenFile = mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsOpenFileCheckBoxIsChecked;
             bool isOpenFolder =  mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsOpenImageFolderCheckBoxIsChecked;
+            if (mainViewModel.FileSaveSettingsViewModel.FileSaveSettingOpenFileCheckBoxVisibility == Visibility.Hidden)
+            {
+                isOpenFile = false;
+            }
+            if (mainViewModel.FileSaveSettingsViewModel.FileSaveSettingOpenFolderCheckBoxVisibility == Visibility.Hidden)
+            {
+                isOpenFolder = false;
+            }
 
             int compressionFilter =  mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsCompressionQualitySliderCurrentValue;
             int compressionOption = mainViewModel.FileSaveSettingsViewModel.FileSaveSettingCompressionOptionComboBoxSelected;

@@ -766,16 +766,14 @@ namespace SyteVia.Models
                 }
 
                 System.Drawing.Icon icon = GetSystemIcon.GetDirectoryIcon(SaveInNameList[i]);
-                fileSaveSettingViewModel.FileSaveSettingsSaveInList.Add(new SystemPicturesAndNameModels()
+                //同一项放入两个列表：对话框的确定按项查找
+                SystemPicturesAndNameModels saveIn = new SystemPicturesAndNameModels()
                 {
                     SystemPicture = GetSystemIcon.Transformation(icon),
                     StoragePath = SaveInNameList[i],
-                });
-                selectSaveInViewModel.SelectSaveInListBoxList.Add(new SystemPicturesAndNameModels()
-                {
-                    SystemPicture = GetSystemIcon.Transformation(icon),
-                    StoragePath = SaveInNameList[i],
-                });
+                };
+                fileSaveSettingViewModel.FileSaveSettingsSaveInList.Add(saveIn);
+                selectSaveInViewModel.SelectSaveInListBoxList.Add(saveIn);
                 fileSaveSettingViewModel.RecordSaveInList.Add(SaveInNameList[i]);
             }
             fileSaveSettingViewModel.FileSaveSettingSaveInComboBoxSelected = SaveInIndex;
@@ -793,16 +791,13 @@ namespace SyteVia.Models
                 }
 
                 System.Drawing.Icon icon = GetSystemIcon.GetDirectoryIcon(AppNameList[i]);
-                fileSaveSettingViewModel.FileSaveSettingApplicationComboBoxList.Add(new SystemPicturesAndNameModels()
+                SystemPicturesAndNameModels app = new SystemPicturesAndNameModels()
                 {
                     SystemPicture = GetSystemIcon.Transformation(icon),
                     StoragePath = AppNameList[i],
-                });
-                selectApplicationViewModel.SelectApplicationListBoxList.Add(new SystemPicturesAndNameModels()
-                {
-                    SystemPicture = GetSystemIcon.Transformation(icon),
-                    StoragePath = AppNameList[i],
-                });
+                };
+                fileSaveSettingViewModel.FileSaveSettingApplicationComboBoxList.Add(app);
+                selectApplicationViewModel.SelectApplicationListBoxList.Add(app);
                 selectApplicationViewModel.AppNameList.Add(AppNameList[i]);
             }
             fileSaveSettingViewModel.FileSaveSettingApplicationComboBoxSelected = AppIndex;

@@ -24,6 +24,12 @@ namespace SyteVia.Services
 
                 System.Diagnostics.Process process = new System.Diagnostics.Process();
                 process.StartInfo = info;
+                if (VirtualScan.IsRemoveFile)
+                {
+                    string backupFile = file;
+                    process.EnableRaisingEvents = true;
+                    process.Exited += (sender, e) => System.IO.File.Delete(backupFile);
+                }
                 process.Start();
             }
 

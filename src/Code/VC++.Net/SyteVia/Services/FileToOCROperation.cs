@@ -57,11 +57,11 @@ namespace SyteVia.Services
                 catch { }
                 finally
                 {
-                    IsRunning = false;
-
                     DeleteFiles(FileList);
                     FileList.Clear();
-                    FileList.Add(fileName);
+                    FileList.AddRange(fileListTmp);
+
+                    IsRunning = false;
                 }
             });
             t.Start();
