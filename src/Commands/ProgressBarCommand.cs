@@ -39,7 +39,7 @@ namespace SyteVia.Commands
                 ProgressBarHelper.CurrentAction();
             }
             CmOCRSDKHelper.CmOCRSDK_CancelProcess();
-            Window.Close();
+            ProgressBarHelper.UnInit();//关闭并释放进度窗口，扫描结束时不再关闭已关闭的窗口
         }
 
 
