@@ -195,10 +195,10 @@ namespace SyteVia.Services
             {
                 fileList = FileOperation.PDFORTIF(fileList);
             }
-            VirtualScan.Operate(ref fileList);
+            bool isSent = VirtualScan.FileOperation.Operate(ref fileList);
             WaitForOCR();
             //删除备份文件：发送之后（应用程序打开的文件在其退出后删除）
-            if (VirtualScan.IsRemoveFile && !(VirtualScan.FileOperation is FileToApplicationOperation))
+            if (VirtualScan.IsRemoveFile && isSent && !(VirtualScan.FileOperation is FileToApplicationOperation))
             {
                 FileOperation.DeleteFiles(fileList);
             }
