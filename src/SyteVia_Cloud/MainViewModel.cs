@@ -1681,7 +1681,7 @@ namespace SyteVia.ViewModels
 			}
 			else if(PreviewType == 0)
 			{				
-                CurrentRectParameter = ImagePreviewViewModel.CurrentRectParameter;
+                CurrentRectParameter = ImagePreviewViewModel.CurrentRectParameter ?? NoPreviewRectParameter;
 			}
 			else
 			{				

@@ -3,8 +3,11 @@
 // app's folder, where the login window lists the models): the requested area of the bed at the
 // requested resolution, in colour, grey or black-and-white, written to the file name it is given
 // in the format that its extension asks for (PNG, JPEG, else BMP). The processing that the real device does on tagIMAGEPARAMETERS is not rebuilt.
+// It stands for the one scanner that is connected: when no model is named (SyteVia started as the
+// TWAIN data source's interface skips the login window), it uses the first model folder of HLD\MLD.
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
@@ -22,8 +25,12 @@ namespace SyteVia.Services
 
         public static string GetPageImagePath(string scannerType)
         {
-            string setupDirectory = Directory.GetParent(Environment.CurrentDirectory).FullName;
-            return Path.Combine(setupDirectory, "HLD", "MLD", scannerType ?? "", "page.png");
+            string modelsDirectory = Path.Combine(Directory.GetParent(Environment.CurrentDirectory).FullName, "HLD", "MLD");
+            if (string.IsNullOrEmpty(scannerType) && Directory.Exists(modelsDirectory))
+            {
+                scannerType = new DirectoryInfo(modelsDirectory).GetDirectories("*").Select(d => d.Name).FirstOrDefault();
+            }
+            return Path.Combine(modelsDirectory, scannerType ?? "", "page.png");
         }
 
         /// <summary>

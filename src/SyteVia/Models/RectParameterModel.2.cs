@@ -307,6 +307,7 @@ namespace SyteVia.Models
                 rectParameterModel.CurveG = this.CurveG;
                 rectParameterModel.CurveB = this.CurveB;
                 rectParameterModel.CurveTpye = this.CurveTpye;
+                rectParameterModel.CurrentRect = this.CurrentRect;
                 rectParameterModel.SharedRectParameterModel = this.SharedRectParameterModel;
             }
             return rectParameterModel;

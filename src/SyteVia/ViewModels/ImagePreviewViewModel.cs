@@ -224,6 +224,7 @@ namespace SyteVia.ViewModels
                 }
                 else
                 {
+                    MainViewModel.Instance.UpdateCurrentRectParameter();
                     MainViewModel.Instance.UpateOutputInfo();
                 }
             }
