@@ -79,8 +79,8 @@ namespace SyteVia.Commands
             {
                 MainViewModel mainViewModel = ToneCurveSettings.DataContext as MainViewModel;
 
-                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsXValueTextBoxText = (255 - (int)Y).ToString();
-                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsYValueTextBoxText = ((int)X).ToString();
+                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsXValueTextBoxText = ((int)X).ToString();
+                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsYValueTextBoxText = (255 - (int)Y).ToString();
             };
 
             RGBCurvePath.PathChanged += () =>
@@ -100,8 +100,8 @@ namespace SyteVia.Commands
             {
                 MainViewModel mainViewModel = ToneCurveSettings.DataContext as MainViewModel;
 
-                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsXValueTextBoxText = (255 - (int)Y).ToString();
-                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsYValueTextBoxText = ((int)X).ToString();
+                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsXValueTextBoxText = ((int)X).ToString();
+                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsYValueTextBoxText = (255 - (int)Y).ToString();
             };
 
             RedCurvePath.PathChanged += () =>
@@ -122,8 +122,8 @@ namespace SyteVia.Commands
             {
                 MainViewModel mainViewModel = ToneCurveSettings.DataContext as MainViewModel;
 
-                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsXValueTextBoxText = (255 - (int)Y).ToString();
-                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsYValueTextBoxText = ((int)X).ToString();
+                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsXValueTextBoxText = ((int)X).ToString();
+                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsYValueTextBoxText = (255 - (int)Y).ToString();
             };
 
             GreenCurvePath.PathChanged += () =>
@@ -144,8 +144,8 @@ namespace SyteVia.Commands
             {
                 MainViewModel mainViewModel = ToneCurveSettings.DataContext as MainViewModel;
 
-                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsXValueTextBoxText = (255 - (int)Y).ToString();
-                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsYValueTextBoxText = ((int)X).ToString();
+                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsXValueTextBoxText = ((int)X).ToString();
+                mainViewModel.ToneCurveSettingsViewModel.ToneCurveSettingsYValueTextBoxText = (255 - (int)Y).ToString();
             };
 
             BlueCurvePath.PathChanged += () =>

@@ -72,11 +72,7 @@ namespace SyteVia.Models
 
         public void SetCurvePoint(List<Point> curvePoints)
         {
-            points = curvePoints.OrderBy(p => p.X).ToList();
-            if (points.Count < 2)
-            {
-                points = new List<Point> { new Point(0, MAXVALUE), new Point(MAXVALUE, 0) };
-            }
+            points = GetSortedPoints(curvePoints);
             foreach (Thumb thumb in CurveListThumbs)
             {
                 canvas.Children.Remove(thumb);
@@ -108,13 +104,32 @@ namespace SyteVia.Models
         /// </summary>
         public int[] GetCurveColorTable()
         {
+            return GetCurveColorTable(points);
+        }
+
+        /// <summary>
+        /// 保存的曲线点对应的查找表；没有曲线时为直线
+        /// </summary>
+        public static int[] GetCurveColorTable(List<Point> curvePoints)
+        {
+            List<Point> sorted = GetSortedPoints(curvePoints);
             int[] table = new int[256];
             for (int x = 0; x < table.Length; x++)
             {
-                double value = MAXVALUE - Interpolate(x);
+                double value = MAXVALUE - Interpolate(sorted, x);
                 table[x] = (int)Math.Round(Math.Max(0, Math.Min(MAXVALUE, value)));
             }
             return table;
+        }
+
+        private static List<Point> GetSortedPoints(List<Point> curvePoints)
+        {
+            List<Point> sorted = curvePoints == null ? new List<Point>() : curvePoints.OrderBy(p => p.X).ToList();
+            if (sorted.Count < 2)
+            {
+                sorted = new List<Point> { new Point(0, MAXVALUE), new Point(MAXVALUE, 0) };
+            }
+            return sorted;
         }
 
         private Thumb CreateThumb(Point point)
@@ -178,7 +193,7 @@ namespace SyteVia.Models
             PointCollection drawn = new PointCollection();
             for (int x = 0; x <= MAXVALUE; x++)
             {
-                drawn.Add(new Point(x, Math.Max(0, Math.Min(MAXVALUE, Interpolate(x)))));
+                drawn.Add(new Point(x, Math.Max(0, Math.Min(MAXVALUE, Interpolate(points, x)))));
             }
             path.Points = drawn;
         }
@@ -186,7 +201,7 @@ namespace SyteVia.Models
         /// <summary>
         /// 过各点的 Catmull-Rom 曲线在 x 处的 y 值
         /// </summary>
-        private double Interpolate(double x)
+        private static double Interpolate(List<Point> points, double x)
         {
             if (x <= points[0].X) return points[0].Y;
             if (x >= points[points.Count - 1].X) return points[points.Count - 1].Y;

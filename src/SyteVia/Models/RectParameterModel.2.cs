@@ -307,6 +307,10 @@ namespace SyteVia.Models
                 rectParameterModel.CurveG = this.CurveG;
                 rectParameterModel.CurveB = this.CurveB;
                 rectParameterModel.CurveTpye = this.CurveTpye;
+                rectParameterModel.RGBCurveListPoints = this.RGBCurveListPoints;
+                rectParameterModel.RedCurveListPoints = this.RedCurveListPoints;
+                rectParameterModel.GreenCurveListPoints = this.GreenCurveListPoints;
+                rectParameterModel.BlueCurveListPoints = this.BlueCurveListPoints;
                 rectParameterModel.CurrentRect = this.CurrentRect;
                 rectParameterModel.SharedRectParameterModel = this.SharedRectParameterModel;
             }

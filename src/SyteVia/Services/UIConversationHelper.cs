@@ -31,6 +31,7 @@ namespace SyteVia.Services
             scan.ScanSettingsFrontSideStackPanelIsEnabled = scanModel == 3;
             vm.ImageProcessingViewModel.ImageProcessingColorRestorationCheckBoxIsEnabled = showModel == 0;
             vm.ImageProcessingViewModel.ImageProcessingAutoLevelCheckBoxIsEnabled = showModel != 2;
+            vm.ImageProcessingViewModel.ImageProcessingDenoiseCheckBoxIsEnabled = showModel == 2;
         }
 
         /// <summary>

@@ -347,6 +347,7 @@ namespace SyteVia.Services
             processing.ImageProcessingBackgoundColorSmoothingSliderValue = scanModel.SmoothingValue;
             processing.ImageProcessingEdgecorrectionCheckBoxIsChecked = shared.IsEdgeCorrection;
             processing.ImageProcessingLockButtonIsEnabled = !shared.IsEdgeCorrectionLock;
+            processing.ImageProcessingLockImageBrush = shared.IsEdgeCorrectionLock ? "/Resouces/Lock.png" : "/Resouces/NoLock.png";
             processing.ImageProcessingAutoRedioIsChecked = shared.EdgeCorrectionFillColorType == 0;
             processing.ImageProcessingBlackRedioIsChecked = shared.EdgeCorrectionFillColorType == 1;
             processing.ImageProcessingWhiteRedioIsChecked = shared.EdgeCorrectionFillColorType == 2;

@@ -604,6 +604,10 @@ namespace SyteVia.Models
             rectParameter.RedCurveListPoints = RedCurveListPoints;
             rectParameter.GreenCurveListPoints = GreenCurveListPoints;
             rectParameter.BlueCurveListPoints = BlueCurveListPoints;
+            rectParameter.CurveRGB = CurvePathModel.GetCurveColorTable(RGBCurveListPoints);
+            rectParameter.CurveR = CurvePathModel.GetCurveColorTable(RedCurveListPoints);
+            rectParameter.CurveG = CurvePathModel.GetCurveColorTable(GreenCurveListPoints);
+            rectParameter.CurveB = CurvePathModel.GetCurveColorTable(BlueCurveListPoints);
             sharedParameter.ScanModel = ScanModel;
             sharedParameter.OriginalType = OriginalTypeIndex;
             sharedParameter.MultiColorShowType = ScanModeIndex;
