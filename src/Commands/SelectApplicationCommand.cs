@@ -171,24 +171,7 @@ namespace SyteVia.Commands
             MainViewModel VM = moveWindow.DataContext as MainViewModel;
 
             VM.SelectApplicationViewModel.IsCancelOrOK = false;
-
-            foreach (SystemPicturesAndNameModels item in MyApplicationListBoxPath)
-            {
-                Icon icon = GetSystemIcon.GetDirectoryIcon(item.StoragePath);
-                SystemPicturesAndNameModels smn = new SystemPicturesAndNameModels() { StoragePath = item.StoragePath, SystemPicture = GetSystemIcon.Transformation(icon) };
-                VM.SelectApplicationViewModel.SelectApplicationListBoxList.Add(new SystemPicturesAndNameModels() { StoragePath = item.StoragePath, SystemPicture = GetSystemIcon.Transformation(icon) });
-                //判断是否在该地址的时候按照的了系统应用
-                foreach (SystemPicturesAndNameModels item1 in VM.FileSaveSettingsViewModel.FileSaveSettingApplicationComboBoxList)
-                {
-                    if (item1.StoragePath == smn.StoragePath)
-                    {
-                        moveWindow.Hide();
-                        return;
-                    }
-                }
-
-                VM.FileSaveSettingsViewModel.FileSaveSettingApplicationComboBoxList.Insert(VM.FileSaveSettingsViewModel.FileSaveSettingApplicationComboBoxList.Count - 1, smn);
-            }
+            //删除的项由文件保存设置在取消后放回两个列表
             moveWindow.Hide();
         }
 

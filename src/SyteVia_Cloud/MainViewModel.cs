@@ -1397,7 +1397,7 @@ namespace SyteVia.ViewModels
                 this.SelectApplicationViewModel.SelectApplicationOKButtonText = model.OK;
                 this.SelectApplicationViewModel.SelectApplicationCancelButtonText = model.Cancel;
 
-                this.SelectSaveInViewModel.SelectSaveInLabelText = model.SelectApplication;
+                this.SelectSaveInViewModel.SelectSaveInLabelText = model.SaveIn;
                 this.SelectSaveInViewModel.SelectSaveInAddButtonText = model.Edit;
                 this.SelectSaveInViewModel.SelecteSaveInDeleteButtonText = model.Delete;
                 this.SelectSaveInViewModel.SelectSaveInOKButtonText = model.OK;

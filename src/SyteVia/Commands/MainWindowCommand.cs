@@ -122,6 +122,10 @@ namespace SyteVia.Commands
             }
             MainModel.SettingModel = MainModel.LoadModel("Language\\Language" + languageFiles[index] + ".xml");
             vm.Model = MainModel.SettingModel;
+            //“添加...”项随语言更换（其项不通知变化，故替换）
+            FileSaveSettingsViewModel fileSave = vm.FileSaveSettingsViewModel;
+            fileSave.FileSaveSettingsSaveInList[fileSave.FileSaveSettingsSaveInList.Count - 1] = new SystemPicturesAndNameModels() { StoragePath = vm.Model.Add };
+            fileSave.FileSaveSettingApplicationComboBoxList[fileSave.FileSaveSettingApplicationComboBoxList.Count - 1] = new SystemPicturesAndNameModels() { StoragePath = vm.Model.Add };
             vm.UpdateUnit();
             vm.MainLanguagePopupIsOpen = false;
             vm.MainAboutInfoPopupIsOpen = false;

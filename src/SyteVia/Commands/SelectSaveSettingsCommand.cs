@@ -55,10 +55,21 @@ namespace SyteVia.Commands
         }
         private static SelectSaveInWindow selectSaveInWindow;
         private static SelectApplicationWindow SelectApplication;
+        //“添加...”之前选的项：对话框选中它打开，取消时回到它
+        private static int saveInSelected;
+        private static int applicationSelected;
         private static void FileSaveSettingsDragSaveInMethod(Object parameter)
         {
             FileSaveSettingsWindow view = parameter as FileSaveSettingsWindow;
             FileSaveSettingsViewModel model = view.DataContext as FileSaveSettingsViewModel;
+            if (model.FileSaveSettingSaveInComboBoxSelected >= 0 && model.FileSaveSettingSaveInComboBoxSelected < model.FileSaveSettingsSaveInList.Count - 1)
+            {
+                saveInSelected = model.FileSaveSettingSaveInComboBoxSelected;
+            }
+            if (model.FileSaveSettingApplicationComboBoxSelected >= 0 && model.FileSaveSettingApplicationComboBoxSelected < model.FileSaveSettingApplicationComboBoxList.Count - 1)
+            {
+                applicationSelected = model.FileSaveSettingApplicationComboBoxSelected;
+            }
             if (model.FileSaveSettingsSaveInList.Count > 0
                 && model.FileSaveSettingSaveInComboBoxSelected == model.FileSaveSettingsSaveInList.Count - 1)
             {
@@ -68,11 +79,20 @@ namespace SyteVia.Commands
                 }
                 SelectSaveInViewModel old = new SelectSaveInViewModel();
                 MainViewModel mainViewModel = selectSaveInWindow.DataContext as MainViewModel;
+                mainViewModel.SelectSaveInViewModel.SelectSaveInListBoxSelected = saveInSelected;
                 mainViewModel.SelectSaveInViewModel.Copy(old);
                 selectSaveInWindow.ShowDialog();
                 if (!mainViewModel.SelectSaveInViewModel.IsCancelOrOK)
                 {
                     old.Copy(mainViewModel.SelectSaveInViewModel);
+                    //取消：删除的项回到下拉列表的原位置，与对话框的列表是同一项
+                    for (int i = 0; i < old.SelectSaveInListBoxList.Count; i++)
+                    {
+                        if (!model.FileSaveSettingsSaveInList.Contains(old.SelectSaveInListBoxList[i]))
+                        {
+                            model.FileSaveSettingsSaveInList.Insert(i, old.SelectSaveInListBoxList[i]);
+                        }
+                    }
                 }
                 if (model.FileSaveSettingsSaveInList.Count >= 3
                     && mainViewModel.SelectSaveInViewModel.SelectSaveInListBoxSelected == -1)
@@ -94,11 +114,19 @@ namespace SyteVia.Commands
                 }
                 SelectApplicationViewModel old = new SelectApplicationViewModel();
                 MainViewModel mainViewModel = SelectApplication.DataContext as MainViewModel;
+                mainViewModel.SelectApplicationViewModel.SelectApplicationListBoxSelected = applicationSelected;
                 mainViewModel.SelectApplicationViewModel.Copy(old);
                 SelectApplication.ShowDialog();
                 if (!mainViewModel.SelectApplicationViewModel.IsCancelOrOK)
                 {
                     old.Copy(mainViewModel.SelectApplicationViewModel);
+                    for (int i = 0; i < old.SelectApplicationListBoxList.Count; i++)
+                    {
+                        if (!model.FileSaveSettingApplicationComboBoxList.Contains(old.SelectApplicationListBoxList[i]))
+                        {
+                            model.FileSaveSettingApplicationComboBoxList.Insert(i, old.SelectApplicationListBoxList[i]);
+                        }
+                    }
                 }
                 if (model.FileSaveSettingApplicationComboBoxList.Count >= 2
                     && mainViewModel.SelectApplicationViewModel.SelectApplicationListBoxSelected == -1)

@@ -203,7 +203,7 @@ namespace SyteVia.Services
                 FileOperation.DeleteFiles(fileList);
             }
             vm.UpdateFileNameInFileSaveSetting();
-            if (fileList.Count > 0 && VirtualScan.OperationName != "OCR")
+            if (fileList.Count > 0)
             {
                 if (VirtualScan.IsOpenFile)
                 {

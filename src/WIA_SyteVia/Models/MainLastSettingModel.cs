@@ -643,8 +643,6 @@ namespace SyteVia.Models
                 fileSaveSettingViewModel.FileSaveSettingsFileFormatComboBoxSelected = FileFomatIndex;
             }
 
-            fileSaveSettingViewModel.FileSaveSettingSaveInComboBoxSelected = SaveInIndex;
-            fileSaveSettingViewModel.FileSaveSettingApplicationComboBoxSelected = AppIndex;
             fileSaveSettingViewModel.FileSaveSettingsFileNameComboBoxSelected = FileNameIndex;
             fileSaveSettingViewModel.FileSaveSettingCompressionOptionComboBoxSelected = CompressionOptionIndex;
             fileSaveSettingViewModel.FileSaveSettingOCRLanguageComboBoxSelected = OCRLanguageIndex;

@@ -170,35 +170,7 @@ namespace SyteVia.Commands
             var mainViewModel = selectSaveInWindow.DataContext as MainViewModel;
 
             mainViewModel.SelectSaveInViewModel.IsCancelOrOK = false;
-
-            foreach (var item in MySaveInListBoxPath)
-            {
-                var icon = GetSystemIcon.GetDirectoryIcon(item.StoragePath);
-                var mySystemPicturesAndNameModels = new SystemPicturesAndNameModels
-                {
-                    StoragePath = item.StoragePath,
-                    SystemPicture = GetSystemIcon.Transformation(icon)
-                };
-
-                mainViewModel.SelectSaveInViewModel.SelectSaveInListBoxList.Add(new SystemPicturesAndNameModels
-                {
-                    StoragePath = item.StoragePath,
-                    SystemPicture = GetSystemIcon.Transformation(icon)
-                });
-
-                foreach (var item1 in mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsSaveInList)
-                {
-                    if (item1.StoragePath == mySystemPicturesAndNameModels.StoragePath)
-                    {
-                        selectSaveInWindow.Hide();
-                        return;
-                    }
-                }
-
-                mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsSaveInList.Insert(
-                    mainViewModel.FileSaveSettingsViewModel.FileSaveSettingsSaveInList.Count - 1,
-                    mySystemPicturesAndNameModels);
-            }
+            //删除的项由文件保存设置在取消后放回两个列表
             selectSaveInWindow.Hide();
         }
         #endregion
