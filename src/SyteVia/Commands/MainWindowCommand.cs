@@ -122,10 +122,16 @@ namespace SyteVia.Commands
             }
             MainModel.SettingModel = MainModel.LoadModel("Language\\Language" + languageFiles[index] + ".xml");
             vm.Model = MainModel.SettingModel;
-            //“添加...”项随语言更换（其项不通知变化，故替换）
+            //“添加...”项随语言更换（其项不通知变化，故替换）；启动时 SetValue 先设语言，后建这两个列表
             FileSaveSettingsViewModel fileSave = vm.FileSaveSettingsViewModel;
-            fileSave.FileSaveSettingsSaveInList[fileSave.FileSaveSettingsSaveInList.Count - 1] = new SystemPicturesAndNameModels() { StoragePath = vm.Model.Add };
-            fileSave.FileSaveSettingApplicationComboBoxList[fileSave.FileSaveSettingApplicationComboBoxList.Count - 1] = new SystemPicturesAndNameModels() { StoragePath = vm.Model.Add };
+            if (fileSave.FileSaveSettingsSaveInList.Count > 0)
+            {
+                fileSave.FileSaveSettingsSaveInList[fileSave.FileSaveSettingsSaveInList.Count - 1] = new SystemPicturesAndNameModels() { StoragePath = vm.Model.Add };
+            }
+            if (fileSave.FileSaveSettingApplicationComboBoxList.Count > 0)
+            {
+                fileSave.FileSaveSettingApplicationComboBoxList[fileSave.FileSaveSettingApplicationComboBoxList.Count - 1] = new SystemPicturesAndNameModels() { StoragePath = vm.Model.Add };
+            }
             vm.UpdateUnit();
             vm.MainLanguagePopupIsOpen = false;
             vm.MainAboutInfoPopupIsOpen = false;
