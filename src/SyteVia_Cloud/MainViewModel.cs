@@ -1571,6 +1571,7 @@ namespace SyteVia.ViewModels
             ObservableCollection<UnitModel> unitModelList = this.ScanSettingsViewModel.UnitModelList;
             if (unitModelList.IsNull())
             {
+                IsSetCurrentParameterToUI = false;
                 return;
             }
 
@@ -1975,7 +1976,6 @@ namespace SyteVia.ViewModels
                             for (int singleIndex = 0; singleIndex < singleImageParamaterList.Count; singleIndex++)
                             {
                                 tagIMAGEPARAMETERS singleImageParameter = singleImageParamaterList[singleIndex];
-                                singleImageParameter.nRotateAG = (int)this.ThumbnailPreviewViewModel.ThumbailPreviewViewModelList[i].Angle;
                                 if (singleImageParameter.nRotateAG != 4)
                                 {
                                     double realRotateAG = this.ThumbnailPreviewViewModel.ThumbailPreviewViewModelList[i].Angle;

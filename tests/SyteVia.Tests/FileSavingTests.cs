@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using SyteVia.Services;
 using Xunit;
 
@@ -76,6 +78,25 @@ namespace SyteVia.Tests
 
             Assert.Matches(new Regex(@"^\d{14}(_\d+)?\.png$"), first);
             Assert.NotEqual(first, second);
+        }
+
+        [Fact]
+        public void ScannedImagesStayWhenRecognitionFails()
+        {
+            // no OCR engine can be loaded on this machine, so recognition fails at the first page
+            string image = Path.Combine(folder, "IMG000001.bmp");
+            File.WriteAllText(image, "");
+            VirtualScan.IsMultiFile = false;
+            List<string> fileList = new List<string> { image };
+
+            new FileToOCROperation { OCRLanguage = "English" }.Operate(ref fileList);
+            while (FileToOCROperation.IsRunning)
+            {
+                Thread.Sleep(10);
+            }
+
+            Assert.True(File.Exists(image));
+            Assert.Equal(new[] { image }, fileList);
         }
     }
 }

@@ -52,8 +52,8 @@ namespace SyteVia.ViewModels
         {
             get
             {
-                // 当所选的不是默认值或者缩略图列表中有数据时，才从列表中获取当前的RectParameter
-                if (currentSelectIndex != -1 && ThumbnailPreviewViewModel.thumbailPreviewViewModelList.Count > 0)
+                // 当所选的索引在缩略图列表之内时，才从列表中获取当前的RectParameter
+                if (currentSelectIndex >= 0 && currentSelectIndex < ThumbnailPreviewViewModel.thumbailPreviewViewModelList.Count)
                 {
                     currentRectParameter = ThumbnailPreviewViewModel.thumbailPreviewViewModelList[currentSelectIndex].RectParameter;
                 }
@@ -61,8 +61,8 @@ namespace SyteVia.ViewModels
             }
             set
             {
-                // 当所选的不是默认值或者缩略图列表中有数据时，才从列表中获取当前的RectParameter
-                if (currentSelectIndex != -1 && ThumbnailPreviewViewModel.thumbailPreviewViewModelList.Count > 0)
+                // 当所选的索引在缩略图列表之内时，才从列表中获取当前的RectParameter
+                if (currentSelectIndex >= 0 && currentSelectIndex < ThumbnailPreviewViewModel.thumbailPreviewViewModelList.Count)
                 {
                     currentRectParameter = ThumbnailPreviewViewModel.thumbailPreviewViewModelList[currentSelectIndex].RectParameter;
                 }
@@ -82,7 +82,7 @@ namespace SyteVia.ViewModels
         /// </summary>
         public void UpdateCurrentItemPreview()
         {
-            if (this.ThumbailPreviewViewModelList.Count > 0 && this.CurrentSelectIndex >= 0)
+            if (this.CurrentSelectIndex >= 0 && this.CurrentSelectIndex < this.ThumbailPreviewViewModelList.Count)
             {
                 this.ThumbailPreviewViewModelList[CurrentSelectIndex].UpdateImage();
             }

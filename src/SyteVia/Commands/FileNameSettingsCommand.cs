@@ -43,7 +43,7 @@ namespace SyteVia.Commands
             bool flag2 = false;
             foreach (char ch in mainViewModel.FileNameSettingsViewModel.FileNameSettingsTextBoxText)
             {
-                if ("\\/:*?？<>".Contains(ch))
+                if ("\\/:*?？<>\"|".Contains(ch))
                 {
                     flag2 = true;
                     break;

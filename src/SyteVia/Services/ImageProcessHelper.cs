@@ -11,7 +11,9 @@ namespace SyteVia.Services
         public static IntPtr LoadImage(string imagePath)
         {
             IntPtr ptrSrc = IntPtr.Zero;
-            ptrSrc = CmImageHelper.mcvLoadImage(Marshal.StringToHGlobalAnsi(imagePath));
+            IntPtr strImagePath = Marshal.StringToHGlobalAnsi(imagePath);
+            ptrSrc = CmImageHelper.mcvLoadImage(strImagePath);
+            Marshal.FreeHGlobal(strImagePath);
             if (ptrSrc != IntPtr.Zero)
             {
                 return ptrSrc;
@@ -21,7 +23,9 @@ namespace SyteVia.Services
         public static bool SaveImage(string imagePath, IntPtr ptrSrc, int nDpiX = 96, int nDpiY = 96)
         {
             IntPtr strImagePath = Marshal.StringToHGlobalAnsi(imagePath);
-            return CmImageHelper.mcvSaveImage(strImagePath, ptrSrc, nDpiX, nDpiY);
+            bool isSaved = CmImageHelper.mcvSaveImage(strImagePath, ptrSrc, nDpiX, nDpiY);
+            Marshal.FreeHGlobal(strImagePath);
+            return isSaved;
         }
         public static IntPtr ResizeImage(IntPtr ptrSrc, float fRadiio = 0.5f)
         {
@@ -67,9 +71,9 @@ namespace SyteVia.Services
         }
 
         /// <summary>
-        /// 将 ptrSrc 中 的 内容 绘制 到 传入 的 imageSource 上;
+        /// 将 ptrSrc 中 的 内容 绘制 到 传入 的 imageSource 上（不能写入时换成新建的位图）;
         /// </summary>
-        public static void GetImage(ImageSource imageSource, IntPtr ptrSrc)
+        public static void GetImage(ref ImageSource imageSource, IntPtr ptrSrc)
         {
             if (ptrSrc != IntPtr.Zero)
             {
@@ -88,9 +92,10 @@ namespace SyteVia.Services
                 // 不 存在 和 大小 不一致 或者 格式 不一样 ==》 创建 新 的;
                 WriteableBitmap writeableBitmap = imageSource as WriteableBitmap;
                 if (writeableBitmap == null
-                    || ((writeableBitmap.Width != nWidth && writeableBitmap.Height != nHeight) || writeableBitmap.Format != pixelFormat))
+                    || ((writeableBitmap.Width != nWidth || writeableBitmap.Height != nHeight) || writeableBitmap.Format != pixelFormat))
                 {
                     writeableBitmap = new WriteableBitmap(nWidth, nHeight, 96, 96, pixelFormat, null);
+                    imageSource = writeableBitmap;
                 }
 
                 Int32Rect formatConvertedRect = new Int32Rect(0, 0, nWidth, nHeight);
@@ -105,7 +110,7 @@ namespace SyteVia.Services
 
                 }
 
-                (imageSource as WriteableBitmap).WritePixels(formatConvertedRect, rgbValues, nWidthStep, 0);
+                writeableBitmap.WritePixels(formatConvertedRect, rgbValues, nWidthStep, 0);
             }
         }
 

@@ -700,7 +700,10 @@ namespace SyteVia.ViewModels
                 ScanSettingsViewModel.scanSettingScanResolutionListBoxSelected = value;
                 OnPropertyChanged("ScanSettingScanResolutionListBoxSelected");
 
-                ScanSettingScanResolutionTextBoxText = ScanSettingScanResolutionListBoxList[value];
+                if (value != -1)
+                {
+                    ScanSettingScanResolutionTextBoxText = ScanSettingScanResolutionListBoxList[value];
+                }
                 if (!DPIButtonIsDown)
                 {
                     ScanSettingScanResolutionPopupIsOpen = false;

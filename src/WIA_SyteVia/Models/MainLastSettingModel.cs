@@ -624,7 +624,11 @@ namespace SyteVia.Models
             sharedParameter.RotationType = RotationType;
             sharedParameter.MirroeType = MirroeType;
             sharedParameter.IsInvert = IsInvert;
-            sharedParameter.ScanModelRectParameterModelArray = ImageProcessingList.ToArray();
+            //没有设置文件时保留各扫描模式的默认参数
+            if (ImageProcessingList != null)
+            {
+                sharedParameter.ScanModelRectParameterModelArray = ImageProcessingList.ToArray();
+            }
             sharedParameter.MirroeType = MirrorIndex;
             //自定义尺寸只在内存中：保存的序号在列表中没有自己的尺寸时选第一项
             scanSettingViewModel.ScanSettingScanSizeComboBoxSelected = ScanSizeIndex >= 0 && ScanSizeIndex < scanSettingViewModel.ScanSettingScanSizeComboBoxList.Count - 1 ? ScanSizeIndex : 0;

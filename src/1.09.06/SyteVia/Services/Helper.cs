@@ -79,11 +79,12 @@ namespace SyteVia.Services
         /// </summary>
         public static void SetProgressValue(double index)
         {
-            if (CurrentProgressBarWindow != null)
+            ProgressBarWindow window = CurrentProgressBarWindow;
+            if (window != null)
             {
-                CurrentProgressBarWindow.Dispatcher.Invoke(new Action(delegate
+                window.Dispatcher.Invoke(new Action(delegate
                 {
-                    ProgressBarViewModel model = CurrentProgressBarWindow.DataContext as ProgressBarViewModel;
+                    ProgressBarViewModel model = window.DataContext as ProgressBarViewModel;
                     model.ProgressBarProgressBarLabelText = index + "%".ToString();
                     model.ProgressBarProgressBarValue = index;
                 }));
@@ -95,15 +96,14 @@ namespace SyteVia.Services
         /// </summary>
         public static void UnInit()
         {
-            if (CurrentProgressBarWindow != null)
+            //先取下窗口：排队的关闭只关这一个，随后的 Init 建新的进度条
+            ProgressBarWindow window = CurrentProgressBarWindow;
+            if (window != null)
             {
-                CurrentProgressBarWindow.Dispatcher.BeginInvoke(new Action(delegate
+                CurrentProgressBarWindow = null;
+                window.Dispatcher.BeginInvoke(new Action(delegate
                 {
-                    if (CurrentProgressBarWindow != null)
-                    {
-                        CurrentProgressBarWindow.Close();
-                        CurrentProgressBarWindow = null;
-                    }
+                    window.Close();
                 }));
             }
         }
@@ -126,13 +126,14 @@ namespace SyteVia.Services
         /// </summary>
         public static void SetDetectOrientationProgressValue(int current, int total)
         {
-            if (CurrentProgressBarWindow != null)
+            ProgressBarWindow window = CurrentProgressBarWindow;
+            if (window != null)
             {
                 int index = (int)((double)current / (double)total * 100);
-                CurrentProgressBarWindow.Dispatcher.Invoke(new Action(delegate
+                window.Dispatcher.Invoke(new Action(delegate
                 {
                     MainModel model1 = MainModel.SettingModel;
-                    ProgressBarViewModel model2 = CurrentProgressBarWindow.DataContext as ProgressBarViewModel;
+                    ProgressBarViewModel model2 = window.DataContext as ProgressBarViewModel;
                     string str = model1.PagesRecognized + " " + current.ToString() + " / " + total.ToString();
                     model2.ProgressBarScanPromptTextBlackText = str;
                     model2.ProgressBarProgressBarLabelText = index + "%".ToString();

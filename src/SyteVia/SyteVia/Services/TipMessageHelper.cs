@@ -129,7 +129,7 @@ namespace SyteVia.Services
         public static bool IsSpecialCharacter()
         {
             MainModel model = MainModel.SettingModel;
-            return Method.GetPromptBox(model.Warning, model.SpecialCharacter + "\r\n \\ / : * ? < >", true, false, "\\Resouces\\warning icon_48x48.png", null, model.OK);
+            return Method.GetPromptBox(model.Warning, model.SpecialCharacter + "\r\n \\ / : * ? \" < > |", true, false, "\\Resouces\\warning icon_48x48.png", null, model.OK);
         }
 
         /// <summary>

@@ -28,7 +28,12 @@ namespace SyteVia.Services
                 {
                     string backupFile = file;
                     process.EnableRaisingEvents = true;
-                    process.Exited += (sender, e) => System.IO.File.Delete(backupFile);
+                    process.Exited += (sender, e) =>
+                    {
+                        //文件仍被占用或已移走时留下它
+                        try { System.IO.File.Delete(backupFile); }
+                        catch (System.IO.IOException) { }
+                    };
                 }
                 process.Start();
             }

@@ -26,6 +26,7 @@ namespace SyteVia.Services
             FileList = fileList;
 
             var fileListTmp = new List<string>();
+            var isFailed = false;
             var t = new Thread(() =>
             {
                 var fileName = "";
@@ -54,11 +55,18 @@ namespace SyteVia.Services
                             fileListTmp.Add(fileName);
                     }
                 }
-                catch { }
+                catch
+                {
+                    isFailed = true;
+                }
                 finally
                 {
-                    DeleteFiles(FileList);
-                    FileList.Clear();
+                    //识别出错时保留扫描的图像
+                    if (!isFailed)
+                    {
+                        DeleteFiles(FileList);
+                        FileList.Clear();
+                    }
                     FileList.AddRange(fileListTmp);
 
                     IsRunning = false;

@@ -117,21 +117,21 @@ namespace SyteVia.Commands
                     viewModel.ImageProcessingViewModel.ImageProcessingUpTextBoxText
                         = 20.ToString();
                 }
-                if (!viewModel.ImageProcessingViewModel.ImageProcessingLockButtonIsEnabled)
-
-                {
-                    viewModel.ImageProcessingViewModel.ImageProcessingDownTextBoxText
-                    = viewModel.ImageProcessingViewModel.ImageProcessingUpTextBoxText;
-                    viewModel.ImageProcessingViewModel.ImageProcessingLeftTextBoxText
-                        = viewModel.ImageProcessingViewModel.ImageProcessingUpTextBoxText;
-                    viewModel.ImageProcessingViewModel.ImageProcessingRightTextBoxText
-                        = viewModel.ImageProcessingViewModel.ImageProcessingUpTextBoxText;
-                }
             }
             catch (Exception)
             {
                 viewModel.ImageProcessingViewModel.ImageProcessingUpTextBoxText
                     = 20.ToString();
+            }
+            if (!viewModel.ImageProcessingViewModel.ImageProcessingLockButtonIsEnabled)
+
+            {
+                viewModel.ImageProcessingViewModel.ImageProcessingDownTextBoxText
+                = viewModel.ImageProcessingViewModel.ImageProcessingUpTextBoxText;
+                viewModel.ImageProcessingViewModel.ImageProcessingLeftTextBoxText
+                    = viewModel.ImageProcessingViewModel.ImageProcessingUpTextBoxText;
+                viewModel.ImageProcessingViewModel.ImageProcessingRightTextBoxText
+                    = viewModel.ImageProcessingViewModel.ImageProcessingUpTextBoxText;
             }
 
             UIConversationParameterHelper.OnParameterModelUpdated4ImageProcessing(viewModel, ref MainViewModel.currentRectParameter, false);
