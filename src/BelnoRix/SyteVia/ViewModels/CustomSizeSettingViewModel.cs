@@ -139,11 +139,11 @@ namespace SyteVia.ViewModels
             }
         }
 
-        private string customSizeSettingWidthTextBoxText = "11.98";
+        private static string customSizeSettingWidthTextBoxText = "11.98";
 
         public string CustomSizeSettingWidthTextBoxText
         {
-            get { return this.customSizeSettingWidthTextBoxText; }
+            get { return customSizeSettingWidthTextBoxText; }
             set
             {
                 customSizeSettingWidthTextBoxText = value;
