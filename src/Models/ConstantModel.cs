@@ -1,6 +1,6 @@
 namespace SyteVia.Models
 {
-    public class ConstanModelt
+    public class ConstantModel
     {
         public const double SIDEFILLING = 7;
         public const double MAINWINDOWLEFT = 100;
@@ -18,8 +18,8 @@ namespace SyteVia.Models
         private static int duplicateNameID = 1;
         public static int DuplicateNameID
         {
-            get { return ConstanModelt.duplicateNameID; }
-            set { ConstanModelt.duplicateNameID = value; }
+            get { return ConstantModel.duplicateNameID; }
+            set { ConstantModel.duplicateNameID = value; }
         }
 
         public static int Magnification  
