@@ -26,7 +26,6 @@ namespace SyteVia.Commands
         }
         private static void FileNameSettingsOKButtonMethod(object parameter)
         {
-            bool flag = true;
             FileNameSettingsWindow currWindow = parameter as FileNameSettingsWindow;
             MainViewModel mainViewModel = currWindow.DataContext as MainViewModel;
             if (mainViewModel.FileNameSettingsViewModel.FileNameSettingsTextBoxText.Length >= 21)
@@ -40,16 +39,16 @@ namespace SyteVia.Commands
                 mainViewModel.FileNameSettingsViewModel.FileNameSettingsTextBoxText = "IMG";
             }
 
-            bool flag2 = false;
+            bool hasSpecialCharacter = false;
             foreach (char ch in mainViewModel.FileNameSettingsViewModel.FileNameSettingsTextBoxText)
             {
                 if ("\\/:*?？<>\"|".Contains(ch))
                 {
-                    flag2 = true;
+                    hasSpecialCharacter = true;
                     break;
                 }
             }
-            if (flag2 == flag)
+            if (hasSpecialCharacter)
             {
                 TipMessageHelper.IsSpecialCharacter();
             }

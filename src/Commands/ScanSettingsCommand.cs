@@ -601,14 +601,14 @@ namespace SyteVia.Commands
 
 
 
-                if (int.Parse(vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText) < 72 || int.Parse(vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText) > 2400)
+                if (int.Parse(vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText) < ConstantModel.MINDPI || int.Parse(vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText) > ConstantModel.MAXDPI)
                 {
-                    if ((int.Parse(vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText) < 72))
+                    if ((int.Parse(vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText) < ConstantModel.MINDPI))
                     {
                         vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText = "200";
 
                     }
-                    else if ((int.Parse(vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText) > 2400))
+                    else if ((int.Parse(vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText) > ConstantModel.MAXDPI))
                     {
                         vm.ScanSettingsViewModel.ScanSettingScanResolutionTextBoxText = "200";
 

@@ -8,36 +8,36 @@ namespace SyteVia.Services
     {
         public static FileOperation GetInstance(string content)
         {
-            FileOperation content_fileOperation = null;
+            FileOperation fileOperation = null;
 
             switch (content)
             {
                 case "Folder":
-                    content_fileOperation = new FileOperation();
+                    fileOperation = new FileOperation();
                     break;
 
                 case "E-mail":
-                    content_fileOperation = new FileToEMailOperation();
+                    fileOperation = new FileToEMailOperation();
                     break;
 
                 case "Print":
-                    content_fileOperation = new FileToPrintOperation();
+                    fileOperation = new FileToPrintOperation();
                     break;
 
                 case "PDF":
-                    content_fileOperation = new FileToPDFOperation();
+                    fileOperation = new FileToPDFOperation();
                     break;
 
                 case "OCR":
-                    content_fileOperation = new FileToOCROperation();
+                    fileOperation = new FileToOCROperation();
                     break;
 
                 default:
-                    content_fileOperation = new FileToApplicationOperation();
+                    fileOperation = new FileToApplicationOperation();
                     break;
             }
 
-            return content_fileOperation;
+            return fileOperation;
         }
         /// <summary>
         /// the part name, include Folder, E-mail, Print application, PDF.

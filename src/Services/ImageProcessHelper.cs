@@ -283,7 +283,7 @@ namespace SyteVia.Services
                 // 对比度 亮度
                 if (rectParameter.Brightness != 0 || rectParameter.Contrast != 0)
                 {
-                    CmImageHelper.mcvLuminanceContrast(ptrAdjustInter, (double)(rectParameter.Contrast + 100), (int)rectParameter.Brightness + 100);
+                    CmImageHelper.mcvLuminanceContrast(ptrAdjustInter, rectParameter.Contrast + 100, (int)rectParameter.Brightness + 100);
                 }
                 if (rectParameter.Shadows != 0 || rectParameter.Highlight != 0)
                 {

@@ -85,7 +85,7 @@ namespace SyteVia.Services
                 window.Dispatcher.Invoke(new Action(delegate
                 {
                     ProgressBarViewModel model = window.DataContext as ProgressBarViewModel;
-                    model.ProgressBarProgressBarLabelText = index + "%".ToString();
+                    model.ProgressBarProgressBarLabelText = index + "%";
                     model.ProgressBarProgressBarValue = index;
                 }));
             }
@@ -132,12 +132,11 @@ namespace SyteVia.Services
                 int index = (int)((double)current / (double)total * 100);
                 window.Dispatcher.Invoke(new Action(delegate
                 {
-                    MainModel model1 = MainModel.SettingModel;
-                    ProgressBarViewModel model2 = window.DataContext as ProgressBarViewModel;
-                    string str = model1.PagesRecognized + " " + current.ToString() + " / " + total.ToString();
-                    model2.ProgressBarScanPromptTextBlackText = str;
-                    model2.ProgressBarProgressBarLabelText = index + "%".ToString();
-                    model2.ProgressBarProgressBarValue = index;
+                    MainModel settingModel = MainModel.SettingModel;
+                    ProgressBarViewModel model = window.DataContext as ProgressBarViewModel;
+                    model.ProgressBarScanPromptTextBlackText = settingModel.PagesRecognized + " " + current.ToString() + " / " + total.ToString();
+                    model.ProgressBarProgressBarLabelText = index + "%";
+                    model.ProgressBarProgressBarValue = index;
                 }));
             }
         }
