@@ -443,8 +443,6 @@ namespace SyteVia.Commands
 
             var vm = view.DataContext as MainViewModel;
 
-            var s = vm.ScanSettingsViewModel;
-
             UIConversationParameterHelper.OnParameterModelUpdated4ScanSettings(vm, ref MainViewModel.currentRectParameter, false);
             UIConversationHelper.OnOriginalTypeChanged(vm);
             vm.UpdateAllPreview();
@@ -553,10 +551,6 @@ namespace SyteVia.Commands
 
 
             }
-
-
-
-            var currentRectParameter = vm.CurrentRectParameter;
 
 
 

@@ -457,7 +457,6 @@ namespace SyteVia.Models
             RectParameterModel rectParameter = mainViewModel.NoPreviewRectParameter;
             SharedRectParameterModel sharedParameter = rectParameter.SharedRectParameterModel;
             ScanSettingsViewModel scanSettingViewModel = mainViewModel.ScanSettingsViewModel;
-            PageSettingViewModel pageSettingViewModel = mainViewModel.PageSettingViewModel;
             FileSaveSettingsViewModel fileSaveSettingViewModel = mainViewModel.FileSaveSettingsViewModel;
             ImageProcessingViewModel imageProcessingViewModel = mainViewModel.ImageProcessingViewModel;
             FileNameSettingsViewModel fileNameSettingViewModel = mainViewModel.FileNameSettingsViewModel;
@@ -577,7 +576,6 @@ namespace SyteVia.Models
             RectParameterModel rectParameter = mainViewModel.NoPreviewRectParameter;
             SharedRectParameterModel sharedParameter = rectParameter.SharedRectParameterModel;
             ScanSettingsViewModel scanSettingViewModel = mainViewModel.ScanSettingsViewModel;
-            PageSettingViewModel pageSettingViewModel = mainViewModel.PageSettingViewModel;
             FileSaveSettingsViewModel fileSaveSettingViewModel = mainViewModel.FileSaveSettingsViewModel;
             ImageProcessingViewModel imageProcessingViewModel = mainViewModel.ImageProcessingViewModel;
             FileNameSettingsViewModel fileNameSettingViewModel = mainViewModel.FileNameSettingsViewModel;
@@ -843,14 +841,12 @@ namespace SyteVia.Models
             {
                 using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
                 {
-                    MainLastSettingModel Model = (MainLastSettingModel)xmlSerialize.Deserialize(fileStream);
-                    return Model;
+                    return (MainLastSettingModel)xmlSerialize.Deserialize(fileStream);
                 }
             }
             else
             {
-                MainLastSettingModel Model = new MainLastSettingModel();
-                return Model;
+                return new MainLastSettingModel();
             }
         }
         public string GetFormat(int index)

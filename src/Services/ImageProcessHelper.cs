@@ -46,8 +46,7 @@ namespace SyteVia.Services
             {
                 return IntPtr.Zero;
             }
-            IntPtr ptrDest = CmImageHelper.mcvGrayStyle(ptrSrc);
-            return ptrDest;
+            return CmImageHelper.mcvGrayStyle(ptrSrc);
         }
 
         public static IntPtr AdaptiveThreshold(IntPtr ptrSrc)
@@ -56,8 +55,7 @@ namespace SyteVia.Services
             {
                 return IntPtr.Zero;
             }
-            IntPtr ptrDest = CmImageHelper.mcvAdaptiveThreshold(ptrSrc);
-            return ptrDest;
+            return CmImageHelper.mcvAdaptiveThreshold(ptrSrc);
 
         }
 
@@ -184,8 +182,7 @@ namespace SyteVia.Services
 
         public static IntPtr CutR(IntPtr ptrSrc, IntPtr rectR)
         {
-            IntPtr ptrDest = CmImageHelper.mcvCutR2(ptrSrc, rectR);
-            return ptrDest;
+            return CmImageHelper.mcvCutR2(ptrSrc, rectR);
 
         }
 
@@ -221,8 +218,7 @@ namespace SyteVia.Services
             dRectDY = dRectDY < 0 ? 0 : dRectDY;
             dRectDX2 = dRectDX2 >= dPaperSizeW ? dPaperSizeW - 1 : dRectDX2;
             dRectDY2 = dRectDY2 >= dPaperSizeH ? dPaperSizeH - 1 : dRectDY2;
-            Rect mRectDP = new Rect(dRectDX, dRectDY, dRectDX2 - dRectDX, dRectDY2 - dRectDY);
-            return mRectDP;
+            return new Rect(dRectDX, dRectDY, dRectDX2 - dRectDX, dRectDY2 - dRectDY);
         }
         public static IntPtr Process(IntPtr ptrSrc, SyteVia.Models.RectParameterModel rectParameter, double dLeft = 0, double dTop = 0, double dWidth = 0, double dHeight = 0)
         {

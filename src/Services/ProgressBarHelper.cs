@@ -129,7 +129,7 @@ namespace SyteVia.Services
             ProgressBarWindow window = CurrentProgressBarWindow;
             if (window != null)
             {
-                int index = (int)((double)current / (double)total * 100);
+                int index = (int)((double)current / total * 100);
                 window.Dispatcher.Invoke(new Action(delegate
                 {
                     MainModel settingModel = MainModel.SettingModel;

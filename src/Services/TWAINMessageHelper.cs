@@ -69,7 +69,7 @@ namespace SyteVia.Services
             //复制内存结构
 	        CopyDataStruc cdata=new CopyDataStruc();
             //自定义编号为识义,当成我们的特征码,用于消息判断
-	        cdata.dwData=(UInt32)0x3EA;
+	        cdata.dwData=0x3EA;
             //发送结果大小
 	        cdata.cbData=(UInt32)System.Runtime.InteropServices.Marshal.SizeOf(ctrlMsg);
             //内存结构指针赋值相当与结构体中的一个变量
@@ -101,7 +101,7 @@ namespace SyteVia.Services
 	        System.Runtime.InteropServices.Marshal.StructureToPtr(TWAINParameter, intptrMsgInfo, false);
 	        
 	        CopyDataStruc cdata=new CopyDataStruc();
-	        cdata.dwData=(UInt32)0x3EA;
+	        cdata.dwData=0x3EA;
 	        cdata.cbData=(UInt32)System.Runtime.InteropServices.Marshal.SizeOf(TWAINParameter);
 	        cdata.lpData=intptrMsgInfo;
 	        SendMessage(wndHandle, TWAINMessageHelper.WM_COPYDATA, IntPtr.Zero, ref cdata);

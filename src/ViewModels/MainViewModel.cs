@@ -1736,7 +1736,6 @@ namespace SyteVia.ViewModels
 
         public void UpateOutputInfo()
         {
-			MainViewModel mainViewModel = this;
             double maxWidth = PaperSizeModel.MaxWidth;
             double maxHeight = PaperSizeModel.MaxHeight;
             double singleWidth = 0;
