@@ -1,5 +1,5 @@
 // Stand-in for CamSDK, the maker's image conversion library (JPEG, TIFF and PDF writer) that
-// SyteVia.cs and ImageScanHelper.cs call. Written from those callers and compiled into the app.
+// FileOperation.cs and ImageScanHelper.cs call. Written from those callers and compiled into the app.
 // It hands the work on to WPF's image decoders and encoders and to PDFsharp; JPEG-compressed TIFF
 // pages, which WPF's TIFF encoder does not offer, are written here as one JPEG strip a page.
 using System;
